@@ -1,0 +1,141 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Like Front, but police chase from up to 10 units and punch 1 second after wind-up instead of
+/// 0.5.
+/// </summary>
+public class Front3 : MonoBehaviour
+{
+	//front police3 attachement
+	
+	RaycastHit hit;
+	Ray ray;
+	public bool flag;
+	public AudioClip punchSound;
+	public AudioClip hitsound;
+	
+	public bool flag2;
+	public static bool flag3;
+	
+	
+	public GameObject[] playerLife;
+	public GameObject gangster;
+	public GameObject police;
+	public GameObject joystick;
+	public GameObject hitbutton;
+	public GameObject stickbutton;
+	public GameObject legbutton;
+	public int lifeCount;
+	public Vector3 frontoffSets;
+	public float distance;
+	int life=150;
+	public GameObject lifebar;
+	
+	void Start()
+	{
+		flag=true;
+		
+		flag3=true;
+		flag2=true;
+	}
+	void Update ()
+	{
+		
+		Debug.Log("value of b="+flag3);
+		Debug.Log("value of a="+flag);
+		Debug.Log("value of c="+flag2);
+		Vector3 fwd = transform.TransformDirection(Vector3.forward);
+		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
+		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
+		Debug.Log("distance of police is="+distance);
+		// Play switches to walk at once, while the other states blend with CrossFade.
+		if((distance>=0.9) && (distance<=10.0) && flag2 && flag3)
+		{
+			police.animation.Play("walk");
+			police.transform.LookAt(gangster.transform);
+			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
+		}
+		else if(flag && flag3)
+			{
+			police.animation.CrossFade("idle");
+		}
+		
+		// Even with the gangster close, no attack starts unless the forward ray hits something.
+		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 6)) 
+
+		{
+			if((distance<=0.9) && flag)
+			{
+				police.transform.LookAt(gangster.transform);
+				// flag and flag2 are cleared in the same frame, so walking stops while the attack
+				// runs.
+				StartCoroutine("kill");
+				flag=false;
+				flag2=false;
+			}
+		}
+	}
+	IEnumerator kill()
+	{
+		yield return new WaitForSeconds(1.0f);
+		// A hit takes at least 3 seconds from the start: 1 second wind-up, 1 second punch, then 1
+		// second before the icon goes.
+		if((distance<=0.9) && flag3)
+		{
+			police.transform.LookAt(gangster.transform);
+			police.animation.CrossFade("punch");
+			audio.clip=punchSound;
+			audio.PlayOneShot(punchSound);
+			
+			yield return new WaitForSeconds(1f);
+			
+			
+			if((distance<=0.9) && flag3)
+			{
+				police.transform.LookAt(gangster.transform);
+				gangster.animation.CrossFade("hit");
+				audio.clip=hitsound;
+				audio.PlayOneShot(hitsound);
+				
+				yield return new WaitForSeconds(1f);
+				life--;
+				
+				
+				// Every police using this component must be given the same lifeCount and icons, or
+				// they disagree on which icon to hide.
+				playerLife[lifeCount-1].SetActive(false);
+				
+				if(lifeCount>1)
+				{
+					lifeCount--;
+					
+				}
+				else
+				{	
+					// Death plays on the hit that takes the last icon, while lifeCount stays at 1.
+					gangster.animation.CrossFade("death");
+					audio.clip=hitsound;
+					audio.PlayOneShot(hitsound);
+					lifebar.SetActive(false);
+					joystick.SetActive(false);
+					hitbutton.SetActive(false);
+					stickbutton.SetActive(false);
+					legbutton.SetActive(false);
+					yield return new WaitForSeconds(2f);
+					GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed();
+				}
+			}
+		}
+		else if(flag3)
+		{
+			police.animation.CrossFade("idle");
+		}
+		
+		// flag is set again only after this 2 second wait, which limits attacks to one cycle at a
+		// time.
+		flag2=true;
+		yield return new WaitForSeconds(2f);
+		flag=true;
+	}
+}

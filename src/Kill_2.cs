@@ -1,0 +1,291 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Close-combat stage against police1. Each landed hit hides one marker in playerLife. When the
+/// last marker goes, police2 is activated and control passes to Kill_3 on the gangster.
+/// </summary>
+public class Kill_2 : MonoBehaviour {
+	public GameObject controls;
+	public GameObject[] cashAnim;
+	public AudioClip punchSound;
+	public AudioClip sticksound;
+	public AudioClip hitsound;
+	public TextMesh tmCash;
+	public GameObject gangster;
+	public GameObject police1;
+	public GameObject police2;
+	public GameObject round;
+	public float distance;
+	public bool a;
+	public bool s;
+	public bool s1;
+	public bool s2;
+	public GameObject[] playerLife;
+	public GameObject lifebar1;
+	public GameObject lifebar2;
+	public TextMesh policeman;
+	/// <summary>
+	/// Markers still shown. This must lie between 1 and playerLife.Length, because a hit hides
+	/// playerLife[lifeCount - 1].
+	/// </summary>
+	public int lifeCount;
+	static bool val2;
+	/// <summary>
+	/// This is static, so it is shared by every Kill_2. Start resets it, which lets the destination
+	/// award be paid once per stage start.
+	/// </summary>
+	static bool val = false;
+	int life=150;
+	public int n;
+	void Start () {
+		n = 1;
+		a = true;
+		val = false;
+		val2 = false;
+		this.s=true;
+		s1=true;
+		s2=true;
+	}	
+	void Update () {
+		policeman.text = n .ToString ();
+		// Refreshed every frame. Every reach check below compares it with 0.9 world units.
+		distance = Vector3.Distance (gangster.transform.position, police1.transform.position);
+	}
+	/// <summary>
+	/// Punch input. s lets only one delayed sound be queued at a time, and a lets only one hit
+	/// sequence run; kill sets a back when it ends.
+	/// </summary>
+	void Jumpp(){
+		gangster.animation.CrossFade ("punch");
+		if(this.s){
+			StartCoroutine ("sound");
+		}
+		if(distance<=0.9 && a){
+			Debug.Log("distance of gangssteris ="+distance);
+			gangster.transform.LookAt(police1.transform);
+			StartCoroutine("kill");
+			a=false;
+		}
+	}
+	void Jumpp3(){
+		gangster.animation.CrossFade ("leg");
+		if(s2){
+			StartCoroutine ("sound2");
+		}
+		if(distance<=0.9 && a){
+			Debug.Log("distance of gangssteris ="+distance);
+			gangster.transform.LookAt(police1.transform);
+			StartCoroutine("kill3");
+			a=false;
+		}
+	}
+	IEnumerator sound2(){
+		s2 = false;
+		yield return new WaitForSeconds(0.2f);
+		audio.clip=punchSound;
+		audio.PlayOneShot(punchSound);
+		s2 = true;
+	}
+	IEnumerator sound(){
+		this.s = false;
+		yield return new WaitForSeconds(0.5f);
+		audio.clip=punchSound;
+		audio.PlayOneShot(punchSound);
+		this.s = true;
+	}
+	void Jumpp2(){
+		gangster.animation.CrossFade ("stick");
+		if(s1){
+			StartCoroutine ("sound1");
+		}
+		if(distance<=0.9 && a){
+			Debug.Log("distance of gangssteris ="+distance);
+			gangster.transform.LookAt(police1.transform);
+			StartCoroutine("kill2");
+			a=false;
+		}
+	}
+	IEnumerator sound1(){
+		s1 = false;
+		yield return new WaitForSeconds(1.1f);
+		audio.clip=sticksound;
+		audio.PlayOneShot(sticksound);
+		s1 = true;
+	}
+	/// <summary>
+	/// Punch hit sequence. Distance is checked again after each wait, so an opponent that stepped
+	/// out of reach takes no hit. From press to marker loss is about 1 + 0.01 + 1 = 2.01 s.
+	/// </summary>
+	IEnumerator kill(){
+		yield return new WaitForSeconds(1f);
+		if(distance <= 0.9){
+			gangster.animation.CrossFade("punch");
+			yield return new WaitForSeconds(0.01f);
+			if(distance<=0.9){
+				Front2.b = false;
+				police1.animation.CrossFade("hit");
+				audio.clip=hitsound;
+				audio.PlayOneShot(hitsound);
+				yield return new WaitForSeconds(1f);
+				Front2.b = true;
+				life = life - 1; 
+				// Markers go from the highest index down. With lifeCount 3, hits hide indices 2,
+				// 1, then 0; the hit on index 0 keeps lifeCount at 1 and takes the knockout
+				// branch.
+				playerLife[lifeCount - 1].SetActive(false);
+				if (lifeCount > 1) {
+					lifeCount = lifeCount - 1;
+				}else{
+					police1.animation.CrossFade ("death");
+					audio.clip=hitsound;
+					audio.PlayOneShot(hitsound);
+					police1.GetComponent<BoxCollider> ().enabled = false;
+					police1.GetComponent<Front2>().enabled = false;
+					police1.GetComponent<Back2>().enabled = false;
+					police1.GetComponent<Left2>().enabled = false;
+					police1.GetComponent<Right2>().enabled = false;
+					police2.SetActive(true);
+					lifebar1.SetActive(false);
+					lifebar2.SetActive(true);
+					TargetPod.arrowTar = 3;
+					n = 2;
+					Front2.b = false;
+					Right2.b = false;
+					Left2.b = false;
+					Back2.b = false;
+					// This wait lets the death animation play before police1's Animation is
+					// disabled below.
+					yield return new WaitForSeconds(2f);
+					round.SetActive(false);
+					police1.GetComponent<Animation>().enabled=false;
+					// Kill_3 is enabled before this component is disabled. Disabling does not stop
+					// this coroutine, so it still reaches the idle crossfade and resets a.
+					gangster.GetComponent<Kill_3>().enabled = true;
+					gangster.GetComponent<Kill_2>().enabled = false;
+				}
+			}
+		}
+		gangster.animation.CrossFade("idle");
+		yield return new WaitForSeconds (0f);
+		a = true;
+	}
+	IEnumerator kill3(){
+		yield return new WaitForSeconds(1f);
+		if(distance <= 0.9){
+			gangster.animation.CrossFade("leg");
+			yield return new WaitForSeconds(0.05f);
+			if(distance<=0.9){
+				Front2.b = false;
+				police1.animation.CrossFade("hit");
+				audio.clip=hitsound;
+				audio.PlayOneShot(hitsound);
+				yield return new WaitForSeconds(1f);
+				Front2.b = true;
+				life = life - 1; 
+				playerLife[lifeCount - 1].SetActive(false);
+				if (lifeCount > 1) {
+					lifeCount = lifeCount - 1;
+				}else{
+					police1.animation.CrossFade ("death");
+					audio.clip=hitsound;
+					audio.PlayOneShot(hitsound);
+					police1.GetComponent<BoxCollider> ().enabled = false;
+					police1.GetComponent<Front2>().enabled = false;
+					police1.GetComponent<Back2>().enabled = false;
+					police1.GetComponent<Left2>().enabled = false;
+					police1.GetComponent<Right2>().enabled = false;
+					police2.SetActive(true);
+					lifebar1.SetActive(false);
+					lifebar2.SetActive(true);
+					TargetPod.arrowTar = 3;
+					n = 2;
+					Front2.b = false;
+					Right2.b = false;
+					Left2.b = false;
+					Back2.b = false;
+					yield return new WaitForSeconds(2f);
+					round.SetActive(false);
+					police1.GetComponent<Animation>().enabled=false;
+					gangster.GetComponent<Kill_3>().enabled = true;
+					gangster.GetComponent<Kill_2>().enabled = false;
+				}
+			}
+		}
+		gangster.animation.CrossFade("idle");
+		yield return new WaitForSeconds (0f);
+		a = true;
+	}
+	/// <summary>
+	/// Stick version of kill: about 1 + 0.1 + 1 = 2.1 s from press to marker loss.
+	/// </summary>
+	IEnumerator kill2(){
+		yield return new WaitForSeconds(1f);
+		if(distance <= 0.9){
+			gangster.animation.CrossFade("stick");
+			yield return new WaitForSeconds(0.1f);
+			if(distance<=0.9){
+				Front2.b = false;
+				police1.animation.CrossFade("hit");
+				audio.clip=hitsound;
+				audio.PlayOneShot(hitsound);
+				yield return new WaitForSeconds(1f);
+				Front2.b = true;
+				life = life - 1; 
+				playerLife[lifeCount - 1].SetActive(false);
+				if (lifeCount > 1) {
+					lifeCount = lifeCount - 1;
+				}else{
+					police1.animation.CrossFade ("death");
+					audio.clip=hitsound;
+					audio.PlayOneShot(hitsound);
+					police1.GetComponent<BoxCollider> ().enabled = false;
+					police1.GetComponent<Front2>().enabled = false;
+					police1.GetComponent<Back2>().enabled = false;
+					police1.GetComponent<Left2>().enabled = false;
+					police1.GetComponent<Right2>().enabled = false;
+					police2.SetActive(true);
+					lifebar1.SetActive(false);
+					lifebar2.SetActive(true);
+					TargetPod.arrowTar = 3;
+					n = 2;
+					Front2.b = false;
+					Right2.b = false;
+					Left2.b = false;
+					Back2.b = false;
+					yield return new WaitForSeconds(2f);
+					round.SetActive(false);
+					police1.GetComponent<Animation>().enabled=false;
+					gangster.GetComponent<Kill_3>().enabled = true;
+					gangster.GetComponent<Kill_2>().enabled = false;
+				}
+			}
+		}
+		gangster.animation.CrossFade("idle");
+		yield return new WaitForSeconds (0f);
+		a = true;
+	}
+	void OnControllerColliderHit(ControllerColliderHit hit){
+		Debug.Log (hit.collider.name);
+		if (hit.collider.name == "destination") {
+			Debug.Log (hit.collider.name);
+			if (!val) {
+				// GetInt returns 0 for a missing key, so the first award stores 100.
+				PlayerPrefs.SetInt ("myCash", PlayerPrefs.GetInt ("myCash") + 100);
+				tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
+				val = true;
+				// A time scale of 0 also halts any WaitForSeconds in progress, since those run on
+				// scaled time.
+				Time.timeScale = 0.0f;
+				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				controls.SetActive (false);
+			}
+		}
+		if (hit.collider.tag =="fail") {
+			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed();
+			Time.timeScale = 0.0f;
+			controls.SetActive(false);
+		}
+	}
+}

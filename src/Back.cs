@@ -5,7 +5,7 @@ public class Back : MonoBehaviour {
 
 	public bool can;
 	
-	public static bool isHit;
+	public static bool b;
 	public GameObject[] playerLife;
 	public GameObject gangster,police,joystick,hitbutton;
 
@@ -21,7 +21,7 @@ public class Back : MonoBehaviour {
 	void Start () {
 
 		can = true;	
-		isHit = true;
+		b = true;
 	}
 	
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class Back : MonoBehaviour {
 	IEnumerator kill(){
 		yield return new WaitForSeconds(1);
 		// Update refreshes distance every frame, so each check after a wait uses the current gap.
-		if(distance <= 4.5 && isHit ){
+		if(distance <= 4.5 && b ){
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
 			yield return new WaitForSeconds(1);
@@ -72,7 +72,7 @@ public class Back : MonoBehaviour {
 			}
 		}else{
 			// Out of range: the police idles, and a new attempt is allowed after 5 seconds.
-			if(isHit){
+			if(b){
 				police.animation.CrossFade("idle");
 				yield return new WaitForSeconds(5);
 				can= true;

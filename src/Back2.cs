@@ -5,7 +5,7 @@ public class Back2 : MonoBehaviour {
 
 	public bool can;
 	
-	public static bool isHit;
+	public static bool b;
 	public GameObject[] playerLife;
 	public GameObject gangster,police,joystick,hitbutton;
 
@@ -21,7 +21,7 @@ public class Back2 : MonoBehaviour {
 	void Start () {
 
 		can = true;	
-		isHit = true;
+		b = true;
 	}
 	
 	// Update is called once per frame
@@ -47,7 +47,7 @@ public class Back2 : MonoBehaviour {
 	IEnumerator kill(){
 		yield return new WaitForSeconds(1);
 		// Update refreshes distance every frame, so each check after a wait uses the current gap.
-		if(distance <= 0.9 && isHit ){
+		if(distance <= 0.9 && b ){
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
 			yield return new WaitForSeconds(1);
@@ -70,7 +70,7 @@ public class Back2 : MonoBehaviour {
 			}
 		}else{
 			// Out of range: the police idles, and a new attempt is allowed after 2 seconds.
-			if(isHit){
+			if(b){
 				police.animation.CrossFade("idle");
 				yield return new WaitForSeconds(2);
 				can= true;

@@ -17,7 +17,7 @@ public class Front : MonoBehaviour
 	public AudioClip hitsound;
 	
 	public static bool flag4;
-	public static bool flag3;
+	public static bool b;
 	
 	public GameObject[] playerLife;
 	public GameObject gangster;
@@ -36,7 +36,7 @@ public class Front : MonoBehaviour
 	{
 		flag=true;
 		
-		flag3=true;
+		b=true;
 		flag2=true;
 		flag4=true;
 	}
@@ -48,7 +48,7 @@ public class Front : MonoBehaviour
 		Debug.Log("distance of police is="+distance);
 		// Walks only between 0.9 and 5 units and while no attack is pending; flag2 is cleared when
 		// an attack starts and set again when it ends.
-		if((distance>=0.9) && (distance<=5.0) && flag2 && flag3)
+		if((distance>=0.9) && (distance<=5.0) && flag2 && b)
 		{
 			police.animation.CrossFade("walk");
 			police.transform.LookAt(gangster.transform);
@@ -56,7 +56,7 @@ public class Front : MonoBehaviour
 			// rate.
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && flag3)
+		else if(flag && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -82,7 +82,7 @@ public class Front : MonoBehaviour
 		yield return new WaitForSeconds(1.0f);
 		// Distance is rechecked after each wait, so a gangster who moves away in time takes no
 		// damage.
-		if((distance<=0.9) && flag3)
+		if((distance<=0.9) && b)
 		{
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
@@ -92,7 +92,7 @@ public class Front : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			
 			
-			if((distance<=0.9) && flag3)
+			if((distance<=0.9) && b)
 			{
 				police.transform.LookAt(gangster.transform);
 				gangster.animation.CrossFade("hit");
@@ -131,7 +131,7 @@ public class Front : MonoBehaviour
 				}
 			}
 		}
-		else if(flag3)
+		else if(b)
 		{
 			police.animation.CrossFade("idle");
 		}

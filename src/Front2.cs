@@ -16,7 +16,7 @@ public class Front2 : MonoBehaviour
 	public AudioClip hitsound;
 	
 	public static bool flag4;
-	public static bool flag3;
+	public static bool b;
 	
 	public GameObject[] playerLife;
 	public GameObject gangster;
@@ -35,7 +35,7 @@ public class Front2 : MonoBehaviour
 	{
 		flag=true;
 		
-		flag3=true;
+		b=true;
 		flag2=true;
 		flag4=true;
 	}
@@ -45,14 +45,14 @@ public class Front2 : MonoBehaviour
 		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
-		// flag3 is static, so one assignment affects every Front2 instance in the scene.
-		if((distance>=0.9) && (distance<=5.0) && flag2 && flag3)
+		// b is static, so one assignment affects every Front2 instance in the scene.
+		if((distance>=0.9) && (distance<=5.0) && flag2 && b)
 		{
 			police.animation.CrossFade("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && flag3)
+		else if(flag && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -76,7 +76,7 @@ public class Front2 : MonoBehaviour
 	IEnumerator kill()
 	{
 		yield return new WaitForSeconds(1.0f);
-		if((distance<=0.9) && flag3)
+		if((distance<=0.9) && b)
 		{
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
@@ -86,7 +86,7 @@ public class Front2 : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			
 			
-			if((distance<=0.9) && flag3)
+			if((distance<=0.9) && b)
 			{
 				police.transform.LookAt(gangster.transform);
 				gangster.animation.CrossFade("hit");
@@ -121,7 +121,7 @@ public class Front2 : MonoBehaviour
 				}
 			}
 		}
-		else if(flag3)
+		else if(b)
 		{
 			police.animation.CrossFade("idle");
 		}

@@ -16,7 +16,7 @@ public class Front3 : MonoBehaviour
 	public AudioClip hitsound;
 	
 	public bool flag2;
-	public static bool flag3;
+	public static bool b;
 	
 	
 	public GameObject[] playerLife;
@@ -36,13 +36,13 @@ public class Front3 : MonoBehaviour
 	{
 		flag=true;
 		
-		flag3=true;
+		b=true;
 		flag2=true;
 	}
 	void Update ()
 	{
 		
-		Debug.Log("value of b="+flag3);
+		Debug.Log("value of b="+b);
 		Debug.Log("value of a="+flag);
 		Debug.Log("value of c="+flag2);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
@@ -50,13 +50,13 @@ public class Front3 : MonoBehaviour
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
 		// Play switches to walk at once, while the other states blend with CrossFade.
-		if((distance>=0.9) && (distance<=10.0) && flag2 && flag3)
+		if((distance>=0.9) && (distance<=10.0) && flag2 && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && flag3)
+		else if(flag && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -81,7 +81,7 @@ public class Front3 : MonoBehaviour
 		yield return new WaitForSeconds(1.0f);
 		// A hit takes at least 3 seconds from the start: 1 second wind-up, 1 second punch, then 1
 		// second before the icon goes.
-		if((distance<=0.9) && flag3)
+		if((distance<=0.9) && b)
 		{
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
@@ -91,7 +91,7 @@ public class Front3 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			
 			
-			if((distance<=0.9) && flag3)
+			if((distance<=0.9) && b)
 			{
 				police.transform.LookAt(gangster.transform);
 				gangster.animation.CrossFade("hit");
@@ -127,7 +127,7 @@ public class Front3 : MonoBehaviour
 				}
 			}
 		}
-		else if(flag3)
+		else if(b)
 		{
 			police.animation.CrossFade("idle");
 		}

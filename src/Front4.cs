@@ -15,7 +15,7 @@ public class Front4 : MonoBehaviour
 	public AudioClip hitsound;
 	
 	public bool flag2;
-	public static bool flag3;
+	public static bool b;
 	
 	
 	public GameObject[] playerLife;
@@ -35,13 +35,13 @@ public class Front4 : MonoBehaviour
 	{
 		flag=true;
 		
-		flag3=true;
+		b=true;
 		flag2=true;
 	}
 	void Update ()
 	{
 		
-		Debug.Log("value of b="+flag3);
+		Debug.Log("value of b="+b);
 		Debug.Log("value of a="+flag);
 		Debug.Log("value of c="+flag2);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
@@ -50,13 +50,13 @@ public class Front4 : MonoBehaviour
 		Debug.Log("distance of police is="+distance);
 		// Chase covers 0.9 to 10 units at 2 units per second; below 0.9 the police stop and may
 		// attack.
-		if((distance>=0.9) && (distance<=10.0) && flag2 && flag3)
+		if((distance>=0.9) && (distance<=10.0) && flag2 && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && flag3)
+		else if(flag && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -82,7 +82,7 @@ public class Front4 : MonoBehaviour
 		yield return new WaitForSeconds(1.0f);
 		// Distance comes from the last Update, so this check uses the position from the frame
 		// before the coroutine resumed.
-		if((distance<=0.9) && flag3)
+		if((distance<=0.9) && b)
 		{
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
@@ -92,7 +92,7 @@ public class Front4 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			
 			
-			if((distance<=0.9) && flag3)
+			if((distance<=0.9) && b)
 			{
 				police.transform.LookAt(gangster.transform);
 				gangster.animation.CrossFade("hit");
@@ -127,7 +127,7 @@ public class Front4 : MonoBehaviour
 				}
 			}
 		}
-		else if(flag3)
+		else if(b)
 		{
 			police.animation.CrossFade("idle");
 		}

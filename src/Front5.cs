@@ -14,7 +14,7 @@ public class Front5 : MonoBehaviour
 	public bool flag;
 	
 	public bool flag2;
-	public static bool flag3;
+	public static bool b;
 	
 	
 	public GameObject[] playerLife;
@@ -33,13 +33,13 @@ public class Front5 : MonoBehaviour
 	{
 		flag=true;
 		
-		flag3=true;
+		b=true;
 		flag2=true;
 	}
 	void Update ()
 	{
 		
-		Debug.Log("value of b="+flag3);
+		Debug.Log("value of b="+b);
 		Debug.Log("value of a="+flag);
 		Debug.Log("value of c="+flag2);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
@@ -48,13 +48,13 @@ public class Front5 : MonoBehaviour
 		Debug.Log("distance of police is="+distance);
 		// 4.5 is both the stop distance and the attack distance, so there is no gap between
 		// chasing and attacking.
-		if((distance>=4.5) && (distance<=20.0) && flag2 && flag3)
+		if((distance>=4.5) && (distance<=20.0) && flag2 && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 5* Time.deltaTime);
 		}
-		else if(flag && flag3)
+		else if(flag && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -78,7 +78,7 @@ public class Front5 : MonoBehaviour
 		yield return new WaitForSeconds(1.0f);
 		// The attack continues only if the gangster is still within 4.5 units after the 1 second
 		// wind-up.
-		if((distance<=4.5) && flag3)
+		if((distance<=4.5) && b)
 		{
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
@@ -86,7 +86,7 @@ public class Front5 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			
 			
-			if((distance<=4.5) && flag3)
+			if((distance<=4.5) && b)
 			{
 				police.transform.LookAt(gangster.transform);
 				gangster.animation.CrossFade("hit");
@@ -117,7 +117,7 @@ public class Front5 : MonoBehaviour
 				}
 			}
 		}
-		else if(flag3)
+		else if(b)
 		{
 			police.animation.CrossFade("idle");
 		}

@@ -13,7 +13,7 @@ public class Front6 : MonoBehaviour
 	public bool flag;
 	
 	public bool flag2;
-	public static bool flag3;
+	public static bool b;
 	
 	
 	public GameObject[] playerLife;
@@ -32,13 +32,13 @@ public class Front6 : MonoBehaviour
 	{
 		flag=true;
 		
-		flag3=true;
+		b=true;
 		flag2=true;
 	}
 	void Update ()
 	{
 		
-		Debug.Log("value of b="+flag3);
+		Debug.Log("value of b="+b);
 		Debug.Log("value of a="+flag);
 		Debug.Log("value of c="+flag2);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
@@ -47,13 +47,13 @@ public class Front6 : MonoBehaviour
 		Debug.Log("distance of police is="+distance);
 		// The speed here is 5, against 2 in Front to Front4, so these police close distance
 		// faster.
-		if((distance>=4.5) && (distance<=20.0) && flag2 && flag3)
+		if((distance>=4.5) && (distance<=20.0) && flag2 && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 5* Time.deltaTime);
 		}
-		else if(flag && flag3)
+		else if(flag && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -75,9 +75,9 @@ public class Front6 : MonoBehaviour
 	IEnumerator kill()
 	{
 		yield return new WaitForSeconds(1.0f);
-		// flag3 is static and shared by all Front6 instances; clearing it stops every attack in
+		// b is static and shared by all Front6 instances; clearing it stops every attack in
 		// progress.
-		if((distance<=4.5) && flag3)
+		if((distance<=4.5) && b)
 		{
 			police.transform.LookAt(gangster.transform);
 			police.animation.CrossFade("punch");
@@ -85,7 +85,7 @@ public class Front6 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			
 			
-			if((distance<=4.5) && flag3)
+			if((distance<=4.5) && b)
 			{
 				police.transform.LookAt(gangster.transform);
 				gangster.animation.CrossFade("hit");
@@ -115,7 +115,7 @@ public class Front6 : MonoBehaviour
 				}
 			}
 		}
-		else if(flag3)
+		else if(b)
 		{
 			police.animation.CrossFade("idle");
 		}

@@ -8,6 +8,8 @@ public class GameDialogs : MonoBehaviour
 	
 	int cash ;
 	public static  bool ads = false ;
+	// Raised by collisionBike1 for each "winner" trigger passed.
+	public static int count;
 	
 	
 	public GameObject success;

@@ -254,7 +254,7 @@ public class Kill_6 : MonoBehaviour
                     lifebar1.SetActive(false);
                     lifebar2.SetActive(true);
                     TargetPod.arrowTar = 4;
-                    n=2;
+                    n=3;
                     Front3.b = false;
                     Right3.b = false;
                     Left3.b = false;
@@ -314,7 +314,7 @@ public class Kill_6 : MonoBehaviour
                     lifebar1.SetActive(false);
                     lifebar2.SetActive(true);
                     TargetPod.arrowTar = 4;
-                    n=2;
+                    n=3;
                     Front3.b = false;
                     Right3.b = false;
                     Left3.b = false;

@@ -17,11 +17,8 @@ public class MainButtons : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// The body is empty, so a button bound here has no effect.
-    /// </summary>
     public void Btn_Play()
     {
-
+        Application.LoadLevel(2);
     } // end of function 
 }

@@ -26,13 +26,13 @@ public class MainEffect : MonoBehaviour {
         // time 1 s later.
         yield return new WaitForSeconds(16);
         dog.animation.Play("jump");
-        gangster.gameObject.GetComponent<CharterScript1>().enabled = false;
+        gangster.gameObject.GetComponent<CharterScript>().enabled = false;
         yield return new WaitForSeconds(0.2f);
-        dog.gameObject.GetComponent<CharterScript1>().enabled = false;
+        dog.gameObject.GetComponent<CharterScript>().enabled = false;
         gangster.animation.Play("death");
         yield return new WaitForSeconds(1);
-        dog.GetComponent<CharterScript1>().enabled = false;
-        gangster.GetComponent<CharterScript1>().enabled = false;
+        dog.GetComponent<CharterScript>().enabled = false;
+        gangster.GetComponent<CharterScript>().enabled = false;
     }
 
 }

@@ -62,9 +62,9 @@ public class Mission : MonoBehaviour {
 	tyrerotate2.tyreR=true;
 
 	c1.GetComponent<CharterScript>().enabled =true;
-	c2.GetComponent<CharterScript2>().enabled =true;
-	c3.GetComponent<CharterScript3>().enabled =true;
-	c4.GetComponent<CharterScript4>().enabled =true;
+	c2.GetComponent<CharterScript>().enabled =true;
+	c3.GetComponent<CharterScript>().enabled =true;
+	c4.GetComponent<CharterScript>().enabled =true;
 	// The player's car is released last, after the rivals' scripts are enabled.
 	usercar.rigidbody.isKinematic=false;
 	}

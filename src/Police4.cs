@@ -285,7 +285,7 @@ public class Police4 : MonoBehaviour
                     lifebar1.SetActive(false);
                     lifebar2.SetActive(true);
 
-                    TargetPod.arrowTar = 3;
+                    TargetPod.arrowTar = 5;
 
                     n = 4;
 
@@ -357,7 +357,7 @@ public class Police4 : MonoBehaviour
                     lifebar1.SetActive(false);
                     lifebar2.SetActive(true);
 
-                    TargetPod.arrowTar = 3;
+                    TargetPod.arrowTar = 5;
 
                     n = 4;
 

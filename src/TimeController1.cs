@@ -48,7 +48,7 @@ public class TimeController1 : MonoBehaviour
 				if (Input.GetMouseButtonDown (0)) { 
 						if (Physics.Raycast (ray, out hit)) {
 								if (hit.collider.gameObject == buttonPaused) {
-										GetComponent<GameDialogs1> ().Dia_Paused (true);
+										GetComponent<GameDialogs> ().Dia_Paused (true);
 										isGamePaused = true;
 						AdNetwork.showChartboost ("Default");
 										Time.timeScale = 0;
@@ -67,7 +67,7 @@ public class TimeController1 : MonoBehaviour
 				// Guards with TimeController's static isTimeOver, not this class's own flag, and
 				// looks up a "Camera" tag rather than MainCamera.
 				if (timeToCompleteLevel < 0 && !TimeController.isTimeOver) {
-						GameObject.FindWithTag ("Camera").GetComponent<GameDialogs1> ().Dia_TimesUp ();
+						GameObject.FindWithTag ("Camera").GetComponent<GameDialogs> ().Dia_TimesUp ();
 						TimeController.isTimeOver = true;
 						Time.timeScale = 0.0F;
 				}
@@ -84,7 +84,7 @@ public class TimeController1 : MonoBehaviour
 		IEnumerator Delay (float t)
 		{
 				yield return new WaitForSeconds (t);
-				GameObject.FindWithTag ("Camera").GetComponent<GameDialogs1> ().Dia_TimesUp ();
+				GameObject.FindWithTag ("Camera").GetComponent<GameDialogs> ().Dia_TimesUp ();
 		
 		}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Drives one vehicle through a level: collects coins into saved prefs, counts crashes against the
-/// life icons and opens the success or failure dialog on the camera's GameDialogs1.
+/// life icons and opens the success or failure dialog on the camera's GameDialogs.
 /// </summary>
 public class collisionBike1 : MonoBehaviour
 {
@@ -102,29 +102,29 @@ public class collisionBike1 : MonoBehaviour
     int valuefarm;
     void OnTriggerEnter(Collider col)
     {
-        // Each "winner" trigger raises GameDialogs1.count by one, up to 5; once it reaches 5 it
+        // Each "winner" trigger raises GameDialogs.count by one, up to 5; once it reaches 5 it
         // stays there.
         if (col.collider.tag == "winner")
         {
-            if (GameDialogs1.count == 0)
+            if (GameDialogs.count == 0)
             {
-                GameDialogs1.count = 1;
+                GameDialogs.count = 1;
             }
-            else if (GameDialogs1.count == 1)
+            else if (GameDialogs.count == 1)
             {
-                GameDialogs1.count = 2;
+                GameDialogs.count = 2;
             }
-            else if (GameDialogs1.count == 2)
+            else if (GameDialogs.count == 2)
             {
-                GameDialogs1.count = 3;
+                GameDialogs.count = 3;
             }
-            else if (GameDialogs1.count == 3)
+            else if (GameDialogs.count == 3)
             {
-                GameDialogs1.count = 4;
+                GameDialogs.count = 4;
             }
-            else if (GameDialogs1.count == 4)
+            else if (GameDialogs.count == 4)
             {
-                GameDialogs1.count = 5;
+                GameDialogs.count = 5;
             }
             StartCoroutine("fire");
         }
@@ -199,7 +199,7 @@ public class collisionBike1 : MonoBehaviour
         GameObject.FindWithTag("Camera").SendMessageUpwards("SetTar2");
         firstperson.SetActive(false);
         transform.GetComponent<Rigidbody>().isKinematic = false;
-        GetComponent<tyrerotate>().enabled = false;
+        GetComponent<tyrerotate3>().enabled = false;
         person1 = false;
     }
     void OnCollisionEnter(Collision col)
@@ -231,7 +231,7 @@ public class collisionBike1 : MonoBehaviour
             }
             else
             {
-                GameObject.FindWithTag("Camera").GetComponent<GameDialogs1>().Dia_Failed();
+                GameObject.FindWithTag("Camera").GetComponent<GameDialogs>().Dia_Failed();
                 Debug.Log("Bhai g dobara start karo");
                 GetComponent<Rigidbody>().isKinematic = true;
                 GetComponent<AudioSource>().PlayOneShot(failSound);
@@ -257,7 +257,7 @@ public class collisionBike1 : MonoBehaviour
 
         GetComponent<Rigidbody>().isKinematic = true;
         yield return new WaitForSeconds(2f);
-        GameObject.FindWithTag("Camera").GetComponent<GameDialogs1>().Dia_Failed();
+        GameObject.FindWithTag("Camera").GetComponent<GameDialogs>().Dia_Failed();
         Debug.Log("Bhai g dobara start karo");
         GetComponent<AudioSource>().PlayOneShot(failSound);
     }
@@ -268,7 +268,7 @@ public class collisionBike1 : MonoBehaviour
     IEnumerator fire()
     {
         yield return new WaitForSeconds(1);
-        GameObject.FindWithTag("Camera").GetComponent<GameDialogs1>().Dia_Success();
+        GameObject.FindWithTag("Camera").GetComponent<GameDialogs>().Dia_Success();
         TimeController.isGamePaused = true;
         Time.timeScale = 0;
     }

@@ -1,0 +1,153 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class FightTests : Play
+{
+	[Fact]
+	public void PunchWithinReachTakesAPoliceLifeAfterItsDelayAndTheLastOpensSuccess()
+	{
+		Fight f = Fight.Build();
+		f.gangster.transform.position = new Vector3(0, 0, -9.2f);
+		Host.Step(0.05f);
+		f.gangster.SendMessage("Jumpp");
+		Frames(3);
+		Assert.Equal(5, Fight.Shown(f.policeLife));
+
+		f.gangster.transform.position = Vector3.zero;
+		Host.Step(0.05f);
+		f.gangster.SendMessage("Jumpp");
+		Frames(1.9f);
+		Assert.Equal(5, Fight.Shown(f.policeLife));
+		Frames(0.2f);
+		Assert.Equal(4, Fight.Shown(f.policeLife));
+
+		for (int i = 0; i < 60 && !f.success.activeSelf; i++)
+		{
+			f.gangster.SendMessage("Jumpp");
+			Frames(0.5f);
+		}
+		Assert.Equal(0, Fight.Shown(f.policeLife));
+		Assert.True(f.success.activeSelf);
+		Assert.False(f.failed.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void PolicePunchesOnlyWhenItsRaySeesSomethingAndTheLastPunchOpensFailed()
+	{
+		Fight f = Fight.Build();
+		f.police.transform.LookAt(f.gangster.transform);
+		f.gangster.GetComponent<BoxCollider>().enabled = false;
+		Frames(5);
+		Assert.Equal(5, Fight.Shown(f.gangsterLife));
+
+		f.gangster.GetComponent<BoxCollider>().enabled = true;
+		Frames(2.6f);
+		Assert.Equal(4, Fight.Shown(f.gangsterLife));
+		Assert.Equal("hit", f.gangster.animation.lastPlayed);
+		Frames(22);
+		Assert.Equal(0, Fight.Shown(f.gangsterLife));
+		Assert.True(f.failed.activeSelf);
+		Assert.False(f.success.activeSelf);
+	}
+
+	[Fact]
+	public void WhileTheGangstersBlowLowersTheGateThePoliceNeitherPunchesNorWalks()
+	{
+		Fight f = Fight.Build();
+		f.police.transform.LookAt(f.gangster.transform);
+		Host.Step(0.05f);
+		// The police's punch is under way when the gangster's lands and lowers the gate for 1 s.
+		f.gangster.SendMessage("Jumpp");
+		Frames(2.95f);
+		Assert.Equal(4, Fight.Shown(f.policeLife));
+		Assert.Equal(5, Fight.Shown(f.gangsterLife));
+
+		f.gangster.SendMessage("Jumpp");
+		Frames(1.2f);
+		Assert.False(Front.b);
+		Vector3 stand = f.police.transform.position;
+		f.gangster.transform.position = new Vector3(0, 0, -2);
+		Frames(0.6f);
+		Assert.Equal(stand, f.police.transform.position);
+		Frames(0.6f);
+		Assert.True(Front.b);
+		Assert.NotEqual(stand, f.police.transform.position);
+		Assert.Equal("walk", f.police.animation.lastPlayed);
+		Assert.Equal(5, Fight.Shown(f.gangsterLife));
+	}
+
+	[Fact]
+	public void DefeatHandsTheFightToTheNextScriptOfTheChain()
+	{
+		GameObject gangster = Body("gangster", 0);
+		GameObject police1 = Body("police1", 0.8f);
+		foreach (string side in new[] { "Front1", "Back1", "Left1", "Right1" }) ((Behaviour)AddComponent(police1, Game(side))).enabled = false;
+		Add<TargetPod>(Obj("arrow"));
+		Police1 first = Add<Police1>(gangster);
+		first.gangster = gangster;
+		first.police1 = police1;
+		first.police2 = Hidden("police2");
+		first.playerLife = Icons(1);
+		first.lifeCount = 1;
+		Police2 next = Add<Police2>(gangster);
+		next.enabled = false;
+		Host.Step(0.05f);
+
+		gangster.SendMessage("Jumpp");
+		Frames(2.2f);
+		Assert.True(first.police2.activeSelf);
+		Assert.Equal(2, TargetPod.arrowTar);
+		Assert.Equal(1, first.n);
+		Assert.False(police1.GetComponent<BoxCollider>().enabled);
+		Frames(2);
+		Assert.True(next.enabled);
+		Assert.False(first.enabled);
+	}
+
+	[Theory]
+	[InlineData("Police4", "Jumpp", "4", "Police6", 5, 4)]
+	[InlineData("Police4", "Jumpp2", "4", "Police6", 5, 4)]
+	[InlineData("Police4", "Jumpp3", "4", "Police6", 5, 4)]
+	[InlineData("Kill_6", "Jumpp", "3", "Kill_7", 4, 3)]
+	[InlineData("Kill_6", "Jumpp2", "3", "Kill_7", 4, 3)]
+	[InlineData("Kill_6", "Jumpp3", "3", "Kill_7", 4, 3)]
+	public void DefeatByPunchStickOrKickMovesTheArrowAndCountAlike(string fight, string blow, string sides, string next, int arrow, int beaten)
+	{
+		GameObject gangster = Body("gangster", 0);
+		GameObject police1 = Body("police1", 0.8f);
+		foreach (string side in new[] { "Front", "Back", "Left", "Right" }) ((Behaviour)AddComponent(police1, Game(side + sides))).enabled = false;
+		Component c = Add(gangster, Game(fight));
+		Set(c, "gangster", gangster);
+		Set(c, "police1", police1);
+		Set(c, "playerLife", Icons(1));
+		Set(c, "lifeCount", 1);
+		((Behaviour)Add(gangster, Game(next))).enabled = false;
+		Host.Step(0.05f);
+
+		gangster.SendMessage(blow);
+		Frames(2.5f);
+		Assert.Equal("death", police1.animation.lastPlayed);
+		Assert.Equal(arrow, TargetPod.arrowTar);
+		Assert.Equal(beaten, (int)c.GetType().GetField("n").GetValue(c));
+	}
+
+	static GameObject Body(string name, float z)
+	{
+		GameObject g = Box(name, 0, 0, z);
+		g.AddComponent<Animation>();
+		g.AddComponent<AudioSource>();
+		return g;
+	}
+
+	static Type Game(string name)
+	{
+		return typeof(Front).Assembly.GetType(name);
+	}
+
+	static void Set(object c, string field, object value)
+	{
+		c.GetType().GetField(field).SetValue(c, value);
+	}
+}

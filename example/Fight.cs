@@ -41,36 +41,19 @@ public class Fight
 		punches.controls = new GameObject("controls");
 
 		Front front = f.police.AddComponent<Front>();
-		front.gangster = f.gangster;
-		front.police = f.police;
-		front.playerLife = f.gangsterLife;
-		front.lifeCount = 5;
-		front.joystick = joystick;
-		front.hitbutton = hitbutton;
 		front.stickbutton = new GameObject("stick");
 		front.legbutton = new GameObject("leg");
 		front.lifebar = new GameObject("gangster lifebar");
-		Back back = f.police.AddComponent<Back>();
-		back.gangster = f.gangster;
-		back.police = f.police;
-		back.playerLife = f.gangsterLife;
-		back.lifeCount = 5;
-		back.joystick = joystick;
-		back.hitbutton = hitbutton;
-		Left left = f.police.AddComponent<Left>();
-		left.gangster = f.gangster;
-		left.police = f.police;
-		left.playerLife = f.gangsterLife;
-		left.lifeCount = 5;
-		left.joystick = joystick;
-		left.hitbutton = hitbutton;
-		Right right = f.police.AddComponent<Right>();
-		right.gangster = f.gangster;
-		right.police = f.police;
-		right.playerLife = f.gangsterLife;
-		right.lifeCount = 5;
-		right.joystick = joystick;
-		right.hitbutton = hitbutton;
+		// The four sides share these fields' names, as the scene wires each the same way.
+		foreach (dynamic side in new MonoBehaviour[] { front, f.police.AddComponent<Back>(), f.police.AddComponent<Left>(), f.police.AddComponent<Right>() })
+		{
+			side.gangster = f.gangster;
+			side.police = f.police;
+			side.playerLife = f.gangsterLife;
+			side.lifeCount = 5;
+			side.joystick = joystick;
+			side.hitbutton = hitbutton;
+		}
 		return f;
 	}
 

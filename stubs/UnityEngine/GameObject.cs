@@ -11,8 +11,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		readonly Transform own = new Transform();
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -69,11 +67,11 @@ namespace UnityEngine
 				if (g.activeInHierarchy) g.Turned(true);
 		}
 
+		/// <summary>This object, then its children depth first, in hierarchy order.</summary>
 		internal List<GameObject> Tree()
 		{
 			List<GameObject> tree = new List<GameObject> { this };
-			for (int i = 0; i < tree.Count; i++)
-				foreach (Transform child in tree[i].own.children) tree.Add(child.gameObject);
+			foreach (Transform child in own.children) tree.AddRange(child.gameObject.Tree());
 			return tree;
 		}
 

@@ -89,7 +89,6 @@ namespace UnityEngine
 			for (int i = 0; i < fingers.Length || i < nextFingers.Length; i++)
 			{
 				Touch t = new Touch();
-				t.fingerId = i;
 				t.position = i < nextFingers.Length ? nextFingers[i] : fingers[i];
 				t.phase = i >= nextFingers.Length ? TouchPhase.Ended : i >= fingers.Length ? TouchPhase.Began
 					: (Vector3)fingers[i] == nextFingers[i] ? TouchPhase.Stationary : TouchPhase.Moved;
@@ -102,16 +101,17 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			Time.realtimeSinceStartup += seconds;
 
-			foreach (MonoBehaviour mb in Behaviours())
+			// Behaviours added during the frame join the next one, as in Unity.
+			List<MonoBehaviour> all = Behaviours();
+			foreach (MonoBehaviour mb in all)
 				if (mb.enabled && mb.awoken && !mb.started && Live(mb))
 				{
 					mb.started = true;
 					mb.Call("Start");
 				}
-			Send("Update");
-			foreach (MonoBehaviour mb in Behaviours())
-				if (Live(mb)) mb.StepRoutines();
-			Send("LateUpdate");
+			Send(all, "Update");
+			foreach (MonoBehaviour mb in all) mb.StepRoutines();
+			Send(all, "LateUpdate");
 
 			foreach (Object o in pendingDestroy.ToArray())
 			{
@@ -129,9 +129,9 @@ namespace UnityEngine
 			for (float t = 0; t < seconds - 1e-4f; t += frameSeconds) Step(frameSeconds);
 		}
 
-		static void Send(string message)
+		static void Send(List<MonoBehaviour> all, string message)
 		{
-			foreach (MonoBehaviour mb in Behaviours())
+			foreach (MonoBehaviour mb in all)
 				if (mb.enabled && mb.started && Live(mb)) mb.Call(message);
 		}
 

@@ -18,8 +18,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 
 	public class Physics
@@ -49,8 +47,6 @@ namespace UnityEngine
 					{
 						best = t;
 						hitInfo.collider = box;
-						hitInfo.distance = t;
-						hitInfo.point = origin + d * t;
 					}
 				}
 			}

@@ -137,6 +137,8 @@ public class CarController : MonoBehaviour {
 		camS=false;
 		levels=Application.loadedLevel;
 		isGameStart=true;
+		EngineStart=false;
+		StartTheCar=true;
 		yamount=0;
 		rigidbody.interpolation= RigidbodyInterpolation.Interpolate;
 		timeToCollide=Time.timeSinceLevelLoad;

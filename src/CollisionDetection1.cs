@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Melee fight against police1. When it is defeated, control passes to CollisionDetection2 on the
+/// Melee fight against police1. When it is defeated, control passes to CollisionDetection22 on the
 /// gangster.
 /// </summary>
 public class CollisionDetection1 : MonoBehaviour
@@ -90,7 +90,7 @@ public class CollisionDetection1 : MonoBehaviour
                         yield return new WaitForSeconds(2);
                         police1.animation.enabled = false;
                         // Hands the fight over to police2.
-                        gangster.GetComponent<CollisionDetection2>().enabled = true;
+                        gangster.GetComponent<CollisionDetection22>().enabled = true;
                         gangster.GetComponent<CollisionDetection1>().enabled = false;
                         
                     }

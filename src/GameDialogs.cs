@@ -147,7 +147,8 @@ public class GameDialogs : MonoBehaviour
 	{
 		Dia_Paused(false);
 		TimeController.isGamePaused = false ;
-		// Undoes the pause: timeScale back to 1 and TimeController no longer paused.
+		TimeController1.isGamePaused = false ;
+		// Undoes the pause: timeScale back to 1 and TimeController and TimeController1 no longer paused.
 		Time.timeScale = 1;
 	}
 }

@@ -30,7 +30,7 @@ public class TimeController1 : MonoBehaviour
 				checkIt = false;
 				a = true;
 				b = false;
-				isTimeOver = false;
+				TimeController.isTimeOver = false;
 				isGamePaused = false;
 			
 		}
@@ -64,8 +64,7 @@ public class TimeController1 : MonoBehaviour
 						timeToCompleteLevel -= Time.deltaTime;
 				}
 				
-				// Guards with TimeController's static isTimeOver, not this class's own flag, and
-				// looks up a "Camera" tag rather than MainCamera.
+				// Looks up a "Camera" tag rather than MainCamera.
 				if (timeToCompleteLevel < 0 && !TimeController.isTimeOver) {
 						GameObject.FindWithTag ("Camera").GetComponent<GameDialogs> ().Dia_TimesUp ();
 						TimeController.isTimeOver = true;

@@ -34,12 +34,12 @@ public class VehicleController : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Turns off control on every unchosen entry, then makes dumper non-kinematic and drivable.
+		/// Turns off control on the chosen entry, then makes dumper non-kinematic and drivable.
 		/// </summary>
 		public void ChangeCar ()
 		{
 			for (int i = 0; i < exc.Length; i++) {
-				if (i!=PlayerPrefs.GetInt("choice"))
+				if (i==PlayerPrefs.GetInt("choice"))
 					{
 					exc[i].GetComponent<CarController>().enabled=false;
 					exc[i].GetComponent<Rotation>().enabled = false;

@@ -199,7 +199,7 @@ public class collisionBike1 : MonoBehaviour
         GameObject.FindWithTag("Camera").SendMessageUpwards("SetTar2");
         firstperson.SetActive(false);
         transform.GetComponent<Rigidbody>().isKinematic = false;
-        GetComponent<tyrerotate3>().enabled = false;
+        GetComponent<tyrerotate>().enabled = false;
         person1 = false;
     }
     void OnCollisionEnter(Collision col)

@@ -14,7 +14,8 @@ public class BikeTests : Play
 		GameObject bike = Box("bike");
 		bike.AddComponent<AudioSource>();
 		bike.AddComponent<Rigidbody>();
-		bike.AddComponent<tyrerotate3>();
+		bike.AddComponent<tyrerotate>().tyres = new[] { new GameObject("front tyre").transform, new GameObject("back tyre").transform };
+		foreach (Transform tyre in bike.GetComponent<tyrerotate>().tyres) tyre.parent = bike.transform;
 		ride = Add<collisionBike1>(bike);
 		ride.mycoins = Icons(5);
 		ride.myArrow = Icons(5);
@@ -79,13 +80,17 @@ public class BikeTests : Play
 	}
 
 	[Fact]
-	public void Parking3SnapsTheBikeHandsTheCameraOnAndAfterTwoSecondsTheRiderWalksOff()
+	public void Parking3SnapsTheBikeHandsTheCameraOnAndAfterTwoSecondsTheRiderWalksOffAndTheTyresStop()
 	{
 		Level(4);
 		ride.transform.position = new Vector3(9, 1, 19);
 		ride.parkingRef.transform.position = new Vector3(10, 0, 20);
+		Transform tyre = ride.GetComponent<tyrerotate>().tyres[1];
+		Quaternion turned = tyre.localRotation;
 		Host.Step(0.05f);
 		Assert.Equal(new Vector3(9, 3, 14), follow.transform.position);
+		Assert.NotEqual(turned, tyre.localRotation);
+		Assert.Equal(Vector3.up, ride.transform.TransformDirection(Vector3.up));
 
 		GameObject parking = Box("Parking3", 9, 1, 19);
 		ride.SendMessage("OnTriggerEnter", parking.collider);
@@ -94,23 +99,31 @@ public class BikeTests : Play
 		Assert.Equal(new Vector3(10, 1, 20), ride.transform.position);
 		Assert.True(ride.rigidbody.isKinematic);
 		Assert.Equal(new Vector3(0, 2, 45), follow.transform.position);
-		Assert.True(ride.GetComponent<tyrerotate3>().enabled);
 
 		Frames(2);
 		Assert.Equal(new Vector3(0, 2, 75), follow.transform.position);
 		Assert.True(ride.finalPoint.activeSelf);
 		Assert.False(ride.firstperson.activeSelf);
 		Assert.False(ride.rigidbody.isKinematic);
-		Assert.False(ride.GetComponent<tyrerotate3>().enabled);
+		turned = tyre.localRotation;
+		Host.Step(0.05f);
+		Assert.Equal(turned, tyre.localRotation);
 	}
 
 	[Fact]
-	public void RaceTimerRunningOutOpensTheTimesUpDialogOnce()
+	public void RaceTimerGoesOnAfterPauseAndResumeAndRunningOutOpensTheTimesUpDialogOnce()
 	{
+		// Left over from an earlier level's time-out.
+		TimeController.isTimeOver = true;
 		GameObject cam = Obj("race camera");
 		cam.tag = "Camera";
 		GameDialogs d = Dialogs(cam);
 		TimeController1 timer = Add<TimeController1>(cam);
+		timer.cam = MainCamera();
+		timer.buttonPaused = Box("pause");
+		Click(timer.cam, timer.buttonPaused);
+		Assert.True(d.paused.activeSelf);
+		d.Btn_Resume();
 		Host.Run(100, 1);
 		Assert.Equal("0", timer.timeTM.text);
 		Assert.False(d.timesup.activeSelf);

@@ -22,9 +22,12 @@ public class DrivingTests : Play
 	}
 
 	[Fact]
-	public void OnTheEditorTheMouseWorksGasBrakeGearAndTheInsideCamera()
+	public void OnTheEditorTheMouseWorksHornGasBrakeGearAndTheInsideCamera()
 	{
 		Drive(RuntimePlatform.WindowsEditor);
+		car.hornButton = Box("horn", 3, -3);
+		Click(cam, car.hornButton);
+		Assert.Equal(new[] { car.hornSound }, car.audio.oneShots);
 		Press(cam, car.GasPad);
 		Frames(0.1f);
 		Assert.Equal(600, Wheel(car, 2).motorTorque);
@@ -58,6 +61,11 @@ public class DrivingTests : Play
 	{
 		PlayerPrefs.SetInt("fourwheeldrive", 1);
 		Drive(RuntimePlatform.Android);
+		car.hornButton = Box("horn", 3, -3);
+		Touch(cam, car.hornButton);
+		Frames(0.1f);
+		Release();
+		Assert.Equal(new[] { car.hornSound }, car.audio.oneShots);
 		Touch(cam, car.GasPad);
 		Frames(0.1f);
 		for (int i = 0; i < 4; i++) Assert.Equal(600, Wheel(car, i).motorTorque);

@@ -106,6 +106,43 @@ public class FightTests : Play
 		Assert.False(first.enabled);
 	}
 
+	[Fact]
+	public void CollisionDetection1HandsPolice2ToCollisionDetection22AndItsDefeatOpensSuccess()
+	{
+		GameDialogs dialogs = Dialogs(MainCamera().gameObject);
+		GameObject gangster = Body("gangster", 0);
+		GameObject police1 = Body("police1", 0.8f);
+		foreach (string side in new[] { "Front1", "Back1", "Left1", "Right1" }) ((Behaviour)AddComponent(police1, Game(side))).enabled = false;
+		GameObject police2 = Body("police2", 2);
+		police2.SetActive(false);
+		CollisionDetection1 first = Add<CollisionDetection1>(gangster);
+		first.gangster = gangster;
+		first.police1 = police1;
+		first.police2 = police2;
+		first.playerLife = Icons(1);
+		first.lifeCount = 1;
+		CollisionDetection22 next = Add<CollisionDetection22>(gangster);
+		next.gangster = gangster;
+		next.police = police2;
+		next.playerLife = Icons(2);
+		next.lifeCount = 2;
+		next.enabled = false;
+		Host.Step(0.05f);
+
+		gangster.SendMessage("Jumpp");
+		Frames(4.2f);
+		Assert.True(police2.activeSelf);
+		Assert.True(next.enabled);
+		Assert.False(first.enabled);
+		for (int i = 0; i < 20 && !dialogs.success.activeSelf; i++)
+		{
+			gangster.SendMessage("Jumpp");
+			Frames(0.5f);
+		}
+		Assert.Equal(0, Fight.Shown(next.playerLife));
+		Assert.True(dialogs.success.activeSelf);
+	}
+
 	[Theory]
 	[InlineData("Police4", "Jumpp", "4", "Police6", 5, 4)]
 	[InlineData("Police4", "Jumpp2", "4", "Police6", 5, 4)]

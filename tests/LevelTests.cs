@@ -156,7 +156,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void ExcavatorSwingsOnTheJoystickAndAfterTheLastLoadTheDumperTakesOver()
+	public void ExcavatorSwingsOnTheJoystickAndAfterTheLastLoadTheDumperAloneTakesOver()
 	{
 		Host.loadedLevel = 3;
 		PlayerPrefs.SetInt("choice", 1);
@@ -166,6 +166,9 @@ public class LevelTests : Play
 		dumper.enabled = false;
 		dumper.GetComponent<Rotation>().enabled = false;
 		dumper.rigidbody.isKinematic = true;
+		// One on-screen gas pad serves whichever vehicle is driven.
+		dumper.GasPad.transform.position = new Vector3(3, -3, 0);
+		exc[1].GasPad = dumper.GasPad;
 		cam.gameObject.AddComponent<AudioListener>();
 		VehicleController vehicles = Add<VehicleController>(cam.gameObject);
 		vehicles.exc = new[] { exc[0].gameObject, exc[1].gameObject };
@@ -200,7 +203,11 @@ public class LevelTests : Play
 		Assert.True(dumper.enabled && dumper.GetComponent<Rotation>().enabled);
 		Assert.False(dumper.rigidbody.isKinematic);
 		Assert.Same(dumper.gearForward, dumper.GearPad.GetComponent<SpriteRenderer>().sprite);
-		Assert.False(exc[0].enabled || exc[0].GetComponent<Rotation>().enabled);
+		Assert.False(exc[1].enabled || exc[1].GetComponent<Rotation>().enabled);
+		Touch(cam, dumper.GasPad);
+		Frames(0.1f);
+		Assert.Equal(600, Wheel(dumper, 2).motorTorque);
+		Assert.Equal(0, Wheel(exc[1], 2).motorTorque);
 	}
 
 	[Fact]

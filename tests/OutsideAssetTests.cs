@@ -4,7 +4,7 @@ using Xunit;
 public class OutsideAssetTests : Play
 {
 	[Fact]
-	public void MonsterReplacesTheTouchedObjectWithAnEnemyAtTheTopEdge()
+	public void MonsterReplacesTheTouchedObjectWithOneEnemyAtTheTopEdge()
 	{
 		Camera cam = MainCamera();
 		new GameObject("input").AddComponent<EasyTouch>();
@@ -28,6 +28,9 @@ public class OutsideAssetTests : Play
 		Assert.NotNull(spawned);
 		Assert.Equal(Screen.height, cam.WorldToScreenPoint(spawned.transform.position).y, 3);
 		Assert.Equal(-10 + cam.nearClipPlane * 2, spawned.transform.position.z, 3);
+		Object.Destroy(spawned);
+		Host.Step(0.05f);
+		Assert.Null(GameObject.Find("enemy(Clone)"));
 	}
 
 	[Fact]

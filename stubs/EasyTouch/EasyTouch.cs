@@ -8,7 +8,7 @@ public class Gesture
 	public GameObject pickObject;
 }
 
-/// <summary>Raises On_TouchStart when a touch begins or the left mouse button goes down, with the object that a ray from Camera.main hits there.</summary>
+/// <summary>Raises On_TouchStart when a touch begins or the left mouse button goes down with no finger on the screen, with the object that a ray from Camera.main hits there.</summary>
 public class EasyTouch : MonoBehaviour
 {
 	public static event Action<Gesture> On_TouchStart;
@@ -17,7 +17,7 @@ public class EasyTouch : MonoBehaviour
 	{
 		for (int i = 0; i < Input.touchCount; i++)
 			if (Input.GetTouch(i).phase == TouchPhase.Began) Raise(Input.GetTouch(i).position);
-		if (Input.GetMouseButtonDown(0)) Raise(Input.mousePosition);
+		if (Input.GetMouseButtonDown(0) && Input.touchCount == 0) Raise(Input.mousePosition);
 	}
 
 	void Raise(Vector3 screenPoint)

@@ -78,5 +78,7 @@ public class Back : MonoBehaviour {
 				can= true;
 			}
 		}
+		// Every attempt ends by allowing the next one.
+		can = true;
 	}
 }

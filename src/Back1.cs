@@ -77,5 +77,7 @@ public class Back1 : MonoBehaviour {
 				can= true;
 			}
 		}
+		// Every attempt ends by allowing the next one.
+		can = true;
 	}
 }

@@ -61,6 +61,7 @@ public class Back2 : MonoBehaviour {
 				if(lifeCount>1)
 				lifeCount--;
 				else{
+					gangster.animation.CrossFade("death");
 					joystick.SetActive(false);
 					hitbutton.SetActive(false);
 					yield return new WaitForSeconds(2);
@@ -76,5 +77,7 @@ public class Back2 : MonoBehaviour {
 				can= true;
 			}
 		}
+		// Every attempt ends by allowing the next one.
+		can = true;
 	}
 }

@@ -90,9 +90,11 @@ public class Back4 : MonoBehaviour {
 			
 			police.animation.CrossFade("idle");
 			yield return new WaitForSeconds (2);
-			// Only this branch sets a back to true.
+			// Out of range, a is set back to true after the idle wait.
 			a=true;
 			
 		}
+		// Every attempt ends by allowing the next one.
+		a=true;
 	}
 }

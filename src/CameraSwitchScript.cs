@@ -17,7 +17,9 @@ public class CameraSwitchScript : MonoBehaviour {
 	// Use this for initialization
 	void Awake()
 	{
-		InsideCamera = GameObject.FindWithTag("innerCamera");
+		// The tag lookup skips an inactive camera, so an inspector value is kept.
+		if(InsideCamera==null)
+			InsideCamera = GameObject.FindWithTag("innerCamera");
 	}
 	void Start () {
 		// UpperCamera is only looked up on these levels, so on later levels it must be set in the

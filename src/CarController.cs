@@ -496,7 +496,9 @@ public class CarController : MonoBehaviour {
 				GetCollider (1).brakeTorque = brake;
 				GetCollider (2).brakeTorque = brake;
 				GetCollider (3).brakeTorque = brake;
-				// While braking, rear drive torque is zeroed so the brakes are not fought.
+				// While braking, drive torque is zeroed so the brakes are not fought.
+				GetCollider (0).motorTorque = 0;
+				GetCollider (1).motorTorque = 0;
 				GetCollider (2).motorTorque = 0;
 				GetCollider (3).motorTorque = 0;
 			} 
@@ -558,10 +560,12 @@ public class CarController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Every tyre spins at wheel 0's rpm. This runs even while paused.
+	/// Every tyre spins at wheel 0's rpm, but for tyres 4 and 5 of a car with more tyres, which
+	/// Update turns with their own wheels. This runs even while paused.
 	/// </summary>
 	private void RotateTyres() {
 		foreach(Transform t in tyre) {
+			if(isGameHasMoreTires && (t==tyre[4] || t==tyre[5])) continue;
 			t.Rotate( GetCollider(0).rpm*6 * Time.deltaTime, 0,0);
 		}
 	}
@@ -596,6 +600,8 @@ public class CarController : MonoBehaviour {
 		GetCollider (2).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider (3).brakeTorque = rigidbody.mass*0.9f;
 		
+		GetCollider (0).motorTorque = 0;
+		GetCollider (1).motorTorque = 0;
 		GetCollider (2).motorTorque = 0;
 		GetCollider (3).motorTorque = 0;
 	

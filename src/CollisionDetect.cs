@@ -272,14 +272,12 @@ public class CollisionDetect : MonoBehaviour {
 		{
 			Debug.Log(hit.collider.name);
 			if(!val){
-			// GetInt gives 0 for a missing key, so the first reward stores 100.
-			PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash")+100);
-			tmCash.text=PlayerPrefs.GetInt("myCash").ToString();
 			val=true;
 			// A time scale of 0 halts the scaled WaitForSeconds in the coroutines until it is set
 			// back.
 			Time.timeScale=0;
 			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+			tmCash.text=PlayerPrefs.GetInt("myCash").ToString();
 			controls.SetActive(false);
 			}
 		}

@@ -110,8 +110,6 @@ public class CollisionDetection1 : MonoBehaviour
             // val makes the 100 cash award and the success dialog happen once per run.
             if (!val)
             {
-                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
     
                 val = true;
   
@@ -119,6 +117,7 @@ public class CollisionDetection1 : MonoBehaviour
                      // pending.
                      Time.timeScale = 0;
                     GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+                    tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                     controls.SetActive(false);
                 
                 

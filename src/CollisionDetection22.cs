@@ -98,13 +98,12 @@ public class CollisionDetection22 : MonoBehaviour
             // val is static and cleared in Start, so the 100 cash is paid once per run.
             if (!val)
             {
-                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 
                 val = true;
 
                 Time.timeScale = 0;
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 controls.SetActive(false);
 
 

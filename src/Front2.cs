@@ -101,7 +101,7 @@ public class Front2 : MonoBehaviour
 				// 1 or more.
 				playerLife[lifeCount-1].SetActive(false);
 				
-				// Unlike Front, no death animation or sound plays before the controls are hidden.
+				// Unlike Front, no death sound plays before the controls are hidden.
 				if(lifeCount>1)
 				{
 					lifeCount--;
@@ -109,6 +109,7 @@ public class Front2 : MonoBehaviour
 				}
 				else
 				{	
+					gangster.animation.CrossFade("death");
 					lifebar.SetActive(false);
 					joystick.SetActive(false);
 					hitbutton.SetActive(false);

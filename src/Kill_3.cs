@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Final close-combat stage against police. Knocking out the last marker shows the success dialog
-/// after 2 s. Unlike the destination path, it pays no cash and leaves Time.timeScale alone.
+/// after 2 s, which pays the cash as on the destination path.
 /// </summary>
 public class Kill_3 : MonoBehaviour {
 	public GameObject controls;
@@ -222,15 +222,13 @@ public class Kill_3 : MonoBehaviour {
 		Debug.Log (hit.collider.name);
 		if (hit.collider.name == "destination") {
 			Debug.Log (hit.collider.name);
-			// val is static and reset in Start, so repeated contacts pay only once; a missing
-			// "myCash" key reads as 0.
+			// val is static and reset in Start, so repeated contacts pay only once.
 			if (!val) {
-				PlayerPrefs.SetInt ("myCash", PlayerPrefs.GetInt ("myCash") + 100);
-				tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
 				val = true;
 				// A time scale of 0 stalls pending WaitForSeconds, which use scaled time.
 				Time.timeScale = 0.0f;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
 				controls.SetActive (false);
 			}
 		}

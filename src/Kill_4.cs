@@ -270,12 +270,11 @@ public class Kill_4 : MonoBehaviour {
 		if (hit.collider.name == "destination") {
 			Debug.Log (hit.collider.name);
 			if (!val) {
-				PlayerPrefs.SetInt ("myCash", PlayerPrefs.GetInt ("myCash") + 100);
-				tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
 				val = true;
 				// A time scale of 0 halts WaitForSeconds in progress, as those run on scaled time.
 				Time.timeScale = 0.0f;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
 				controls.SetActive (false);
 			}
 		}

@@ -314,14 +314,12 @@ public class Kill_5 : MonoBehaviour {
 				// is paid only once per run.
 				if (!val)
 					{
-						// GetInt gives 0 for a missing key, so the first payout stores 100.
-						PlayerPrefs.SetInt("myCash",(PlayerPrefs.GetInt("myCash")+100));
-						tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 						val = true;
 						// With timeScale at 0, scaled WaitForSeconds stalls, so any pending kill
 						// coroutine freezes where it is.
 						Time.timeScale = 0f;
 						GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+						tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 						controls.SetActive (false);
 					}
 			}

@@ -347,14 +347,12 @@ public class Kill_6 : MonoBehaviour
             Debug.Log(hit.collider.name);
             if (!val)
             {
-                // GetInt returns 0 for a missing key, so the first award stores 100.
-                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 val = true;
                 // A time scale of 0 freezes the scene and every pending WaitForSeconds behind the
                 // dialog.
                 Time.timeScale = 0.0f;
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 controls.SetActive(false);
 
             }

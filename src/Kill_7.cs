@@ -301,12 +301,10 @@ public class Kill_7 : MonoBehaviour
             Debug.Log(hit.collider.name);
             if (!val)
             {
-                // A missing key reads as 0, so the first award stores 100.
-                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 val = true;
                 Time.timeScale = 0.0f;
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 controls.SetActive(false);
 
             }

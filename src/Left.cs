@@ -79,5 +79,7 @@ public class Left : MonoBehaviour {
 			yield return new WaitForSeconds(5f);
 			a = true ; 
 			}
+		// Every attempt ends by allowing the next one.
+		a = true;
 		}
 }

@@ -70,7 +70,7 @@ public class Left2 : MonoBehaviour
                 }
                 else
                 {
-                    // This variant plays no death animation before hiding the controls.
+                    gangster.animation.CrossFade("death");
                     joystick.SetActive(false);
                     hitbutton.SetActive(false);
                     yield return new WaitForSeconds(2);
@@ -86,10 +86,11 @@ public class Left2 : MonoBehaviour
                 police.animation.CrossFade("idle");
                 yield return new WaitForSeconds(2);
 
-                // a is re-armed only here, after 2 s idle. A run that reaches the punch leaves
-                // this officer disarmed.
+                // Out of range, a is re-armed after 2 s idle.
                 a = true;
             }
         }
+        // Every attempt ends by allowing the next one.
+        a = true;
     }
 }

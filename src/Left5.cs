@@ -88,10 +88,11 @@ public class Left5 : MonoBehaviour
                 police.animation.CrossFade("idle");
                 yield return new WaitForSeconds(1);
 
-                // a is re-armed only here, after 1 s idle. A run that reaches the punch leaves
-                // this officer disarmed.
+                // Out of range, a is re-armed after 1 s idle.
                 a = true;
             }
         }
+        // Every attempt ends by allowing the next one.
+        a = true;
     }
 }

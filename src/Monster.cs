@@ -10,6 +10,11 @@ public class Monster : MonoBehaviour
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}
 	
+	void OnDisable()
+	{
+		EasyTouch.On_TouchStart -= On_TouchStart;
+	}
+	
 	void On_TouchStart (Gesture gesture)
 	{
 		// Touching any pickable object destroys it and spawns a replacement.

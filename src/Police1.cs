@@ -326,13 +326,12 @@ public class Police1 : MonoBehaviour {
 						// The static val makes the 100 cash reward and success dialog happen once.
 						// The fail branch has no such guard.
 						if (val == false) {
-								PlayerPrefs.SetInt ("myCash", PlayerPrefs.GetInt ("myCash") + 100);
-								tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
 								val = true;	
 								// A timeScale of 0 also halts WaitForSeconds, so running kill
 								// coroutines freeze here.
 								Time.timeScale = 0;
 								GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+								tmCash.text = PlayerPrefs.GetInt ("myCash").ToString ();
 								controls.SetActive (false);
 				
 						}

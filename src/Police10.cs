@@ -121,11 +121,10 @@ public class Police10 : MonoBehaviour {
 			// The static val makes the cash and success dialog one-time. The fail branch repeats
 			// on every contact.
 			if (val == false) {
-				PlayerPrefs.SetInt ("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				val = true;	
 				Time.timeScale = 0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				controls.SetActive (false);
 				
 			}

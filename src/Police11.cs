@@ -121,11 +121,10 @@ public class Police11 : MonoBehaviour {
 			// The one-time reward relies on the static val. The fail branch has no guard and
 			// repeats.
 			if (val == false) {
-				PlayerPrefs.SetInt ("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				val = true;	
 				Time.timeScale = 0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				controls.SetActive (false);
 				
 			}

@@ -119,11 +119,10 @@ public class Police12 : MonoBehaviour {
 			Debug.Log (hit.collider.name);
 			// The static val makes the payout and success dialog one-time.
 			if (val == false) {
-				PlayerPrefs.SetInt ("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				val = true;	
 				Time.timeScale = 0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				controls.SetActive (false);
 				
 			}

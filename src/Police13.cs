@@ -88,8 +88,8 @@ public class Police13 : MonoBehaviour {
 					Back.b=false;
 					
 					yield return new WaitForSeconds(2f);
-					// Unlike the destination path, this leaves Time.timeScale and the controls
-					// unchanged and pays no cash.
+					// Unlike the destination path, this leaves the controls on; the dialog pays the
+					// cash on both.
 					GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
 				}
 				
@@ -107,11 +107,10 @@ public class Police13 : MonoBehaviour {
 			// The static val keeps the 100 cash reward to once per load. The fail branch repeats
 			// on each contact.
 			if (val == false) {
-				PlayerPrefs.SetInt ("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				val = true;	
 				Time.timeScale = 0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs> ().Dia_Success ();
+				tmCash.text=PlayerPrefs.GetInt("myCash").ToString(); 
 				controls.SetActive (false);
 				
 			}

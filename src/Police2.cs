@@ -346,13 +346,11 @@ public class Police2 : MonoBehaviour {
 			Debug.Log(hit.collider.name);
 			// Collider hits repeat while in contact, and val limits the reward to 100 once.
 			if (val == false) {
-					// A missing key reads as 0.
-					PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-					tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 					val = true;
 					// Setting the time scale to zero also stalls every pending WaitForSeconds.
 					Time.timeScale = 0f;
 					GameObject.FindWithTag ("MainCamera").GetComponent <GameDialogs>().Dia_Success ();
+					tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 
 					controls.SetActive (false);
 				}

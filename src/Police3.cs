@@ -398,9 +398,6 @@ gangster.animation.CrossFade("leg");
             if (val == false)
             {
 
-                // GetInt returns 0 when no key exists yet, so the first reward stores 100.
-                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 
                 // Set before pausing, so repeated contacts with the destination cannot pay twice.
                 val = true;
@@ -408,6 +405,7 @@ gangster.animation.CrossFade("leg");
                 // again.
                 Time.timeScale = 0;
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 controls.SetActive(false);
             }
 

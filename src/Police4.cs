@@ -400,15 +400,13 @@ public class Police4 : MonoBehaviour
             if (val == false)
             {
 
-                // A missing key reads as 0, so the first payout leaves 100.
-                PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
-                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 
                 val = true;
                 // Pausing time also freezes the WaitForSeconds coroutines above until timeScale is
                 // restored.
                 Time.timeScale = 0;
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+                tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
                 controls.SetActive(false);
             }
 

@@ -129,13 +129,12 @@ public class Police5 : MonoBehaviour {
 			// val keeps the +100 cash award to a single payout per level start.
 			if (val == false)
 			{
-				PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				val=true;
 				
 				// Time.timeScale of 0 freezes the level behind the success dialog.
 				Time.timeScale=0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				controls.SetActive(false);
 					
 			}

@@ -290,14 +290,13 @@ public class Police6 : MonoBehaviour {
 			// val is static, so only one payout is made across instances until a Start resets it.
 			if (val == false)
 			{
-				PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				val=true;
 				
 				// Pausing with timeScale 0 also stops the WaitForSeconds calls in any running
 				// coroutine.
 				Time.timeScale=0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				controls.SetActive(false);
 					
 			}

@@ -119,12 +119,11 @@ public class Police7 : MonoBehaviour {
 			// val shares one award of 100 cash across all instances.
 			if (val == false)
 			{
-				PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				val=true;
 				
 				Time.timeScale=0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				controls.SetActive(false);
 					
 			}

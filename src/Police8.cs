@@ -117,12 +117,11 @@ public class Police8 : MonoBehaviour {
 			// static val means a single payout until a Start resets it.
 			if (val == false)
 			{
-				PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash")+100);
-				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				val=true;
 				
 				Time.timeScale=0;
 				GameObject.FindWithTag ("MainCamera").GetComponent<GameDialogs>().Dia_Success();
+				tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
 				controls.SetActive(false);
 					
 			}

@@ -45,8 +45,7 @@ public class Right : MonoBehaviour {
 	{  
 		yield return new WaitForSeconds(1);
 		
-		// When b is false neither branch runs and a stays false, so this officer never attacks
-		// again until Start resets it.
+		// When b is false neither branch runs; a is set again at the end.
 		if(distance <= 4.5 && b)
 		{  
 			
@@ -84,11 +83,12 @@ public class Right : MonoBehaviour {
 		{
 		
 		police.animation.CrossFade("idle");
-		// After a miss the officer waits 5 s before it may retry; after a landed hit a is not
-		// reset.
+		// After a miss the officer waits 5 s before it may retry; after a punch it may retry at
+		// once.
 		yield return new WaitForSeconds(5);
 		a = true;
 		}
+		a = true;
 	}
 	
 }

@@ -8,7 +8,7 @@ public class Right1 : MonoBehaviour {
 	public bool a;
 	/// <summary>
 	/// Static, so every Right1 in the scene shares it; any Start sets it back to true. While it is
-	/// false, kill neither punches nor rearms a.
+	/// false, kill does not punch.
 	/// </summary>
 	public static bool b;
 	public GameObject[] playerLife;
@@ -83,6 +83,8 @@ public class Right1 : MonoBehaviour {
 			yield return new WaitForSeconds(3f);
 			a = true;
 		}
+		// Every attempt ends by allowing the next one.
+		a = true;
 	}
 	
 }

@@ -62,6 +62,7 @@ public class Right2 : MonoBehaviour {
 					lifeCount--;
 				}
 				else{
+					gangster.animation.CrossFade("death");
 					joystick.SetActive (false);
 					hitbutton.SetActive (false);
 					yield return new WaitForSeconds(2f);
@@ -72,10 +73,12 @@ public class Right2 : MonoBehaviour {
 		} 
 		else if(b == true) {
 			police.animation.CrossFade("idle");
-			// Only this out-of-range branch sets a back to true.
+			// Out of range, a is set back to true after the idle wait.
 			yield return new WaitForSeconds(2f);
 			a = true;
 		}
+		// Every attempt ends by allowing the next one.
+		a = true;
 	}
 	
 }

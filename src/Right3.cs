@@ -8,7 +8,7 @@ public class Right3 : MonoBehaviour {
 	public bool a;
 	/// <summary>
 	/// Static and shared across all Right3 instances; Start sets it true. While false, kill ends
-	/// without punching or rearming a.
+	/// without punching.
 	/// </summary>
 	public static bool b;
 	public GameObject[] playerLife;
@@ -80,6 +80,8 @@ public class Right3 : MonoBehaviour {
 			yield return new WaitForSeconds(2f);
 			a = true;
 		}
+		// Every attempt ends by allowing the next one.
+		a = true;
 	}
 	
 }

@@ -8,7 +8,7 @@ public class Right4 : MonoBehaviour {
 	public bool a;
 	/// <summary>
 	/// Static, shared by all Right4 objects and reset to true by Start. False stops kill from
-	/// punching or setting a again.
+	/// punching.
 	/// </summary>
 	public static bool b;
 	public GameObject[] playerLife;
@@ -82,6 +82,8 @@ public class Right4 : MonoBehaviour {
 			yield return new WaitForSeconds(2f);
 			a = true;
 		}
+		// Every attempt ends by allowing the next one.
+		a = true;
 	}
 	
 }

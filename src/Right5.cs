@@ -8,7 +8,7 @@ public class Right5 : MonoBehaviour {
 	public bool a;
 	/// <summary>
 	/// Static, so all Right5 objects share it, and Start resets it to true. When false, kill
-	/// neither attacks nor rearms a.
+	/// does not attack.
 	/// </summary>
 	public static bool b;
 	public GameObject[] playerLife;
@@ -81,6 +81,8 @@ public class Right5 : MonoBehaviour {
 			yield return new WaitForSeconds(2f);
 			a = true;
 		}
+		// Every attempt ends by allowing the next one.
+		a = true;
 	}
 	
 }

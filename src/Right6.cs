@@ -8,7 +8,7 @@ public class Right6 : MonoBehaviour {
 	public bool a;
 	/// <summary>
 	/// Static and shared among all Right6 instances; any Start sets it true. False makes kill do
-	/// nothing and leaves a cleared.
+	/// nothing but set a again.
 	/// </summary>
 	public static bool b;
 	public GameObject[] playerLife;
@@ -81,6 +81,8 @@ public class Right6 : MonoBehaviour {
 			yield return new WaitForSeconds(2f);
 			a = true;
 		}
+		// Every attempt ends by allowing the next one.
+		a = true;
 	}
 	
 }

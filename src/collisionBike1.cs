@@ -58,9 +58,12 @@ public class collisionBike1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // On these odd level indices, five coins end the level. While counter stays at 5, every
-        // frame starts another "fire" coroutine, so the dialog and the pause get requested
-        // repeatedly.
+        // On these odd level indices, five coins end the level. b is set on the frame the fifth
+        // coin is counted, so "fire" starts once.
+        if (b)
+        {
+            return;
+        }
         if (levels == 3 && counter == 5)
         {
             StartCoroutine("fire");
@@ -93,6 +96,7 @@ public class collisionBike1 : MonoBehaviour
         {
             StartCoroutine("fire");
         }
+        b = counter == 5;
     }
     IEnumerator delaycoin()
     {

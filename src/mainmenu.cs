@@ -28,7 +28,7 @@ public class mainmenu : MonoBehaviour
 		{
 			
 			// This Java class and its instance method must exist in the Android build.
-			// exitClassObject stays null on other platforms, so the exit button there would throw.
+			// exitClassObject stays null on other platforms, where the exit button does nothing.
 			exitClass = new AndroidJavaClass("com.unity.exitdialog.MainActivity");
 			
 			exitClassObject = exitClass.CallStatic<AndroidJavaObject>("instance");
@@ -62,7 +62,7 @@ public class mainmenu : MonoBehaviour
 			{
 				AdNetwork.SendFeedbackMail();
 			}
-			if (hit.collider.name == "exit")
+			if (hit.collider.name == "exit" && Application.platform == RuntimePlatform.Android)
 			{
 				
 				exitClassObject.Call("ShowExitDialog");

@@ -35,7 +35,8 @@ public class playerselectionscript : MonoBehaviour
 		bus = 1;
 		sel = false;
 		exnumber=1;
-		PlayerPrefs.SetInt("myCash",2000);
+		// A new player starts with 2000; a saved balance is kept.
+		PlayerPrefs.SetInt("myCash",PlayerPrefs.GetInt("myCash",2000));
 		totalSCore.text = "" + PlayerPrefs.GetInt("myCash").ToString() + " $"; 
 	}
 	
@@ -180,12 +181,12 @@ public class playerselectionscript : MonoBehaviour
 			if(Input.GetMouseButtonDown(0))		//クリックしたか
 			{
 				Debug.Log(hit.collider.name);
-				// Clicks here step exnumber only between 1 and 3; the bus and markers follow next
+				// Clicks here step exnumber only between 1 and 4; the bus and markers follow next
 				// frame.
 				if(hit.collider.gameObject==left)
 				{
 					Debug.Log("left click"+bus+"");
-					if(exnumber<3)
+					if(exnumber<4)
 					{
 						exnumber++;
 					}

@@ -57,6 +57,14 @@ public class BikeTests : Play
 		Assert.Equal("5", ride.tmCoins.text);
 		Assert.True(dialogs.success.activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(100, PlayerPrefs.GetInt("myCash"));
+
+		// The success was asked for once: with time running again it does not come back.
+		dialogs.success.SetActive(false);
+		Time.timeScale = 1;
+		Frames(3);
+		Assert.False(dialogs.success.activeSelf);
+		Assert.Equal(100, PlayerPrefs.GetInt("myCash"));
 	}
 
 	[Fact]

@@ -38,5 +38,17 @@ public class CameraTests : Play
 		Click(cam, button);
 		Assert.False(inside.activeSelf);
 		Assert.Same(outside, button.GetComponent<SpriteRenderer>().sprite);
+
+		// As a scene loads it: the inside camera set in the inspector and inactive from the start.
+		GameObject second = Hidden("second switch");
+		second.AddComponent<BoxCollider>();
+		second.transform.position = new Vector3(-6, 3, 0);
+		second.AddComponent<SpriteRenderer>();
+		second.AddComponent<AudioSource>();
+		Add<CameraSwitchScript>(second).InsideCamera = inside;
+		second.SetActive(true);
+		Host.Step(0.05f);
+		Click(cam, second);
+		Assert.True(inside.activeSelf);
 	}
 }

@@ -69,6 +69,12 @@ public class DrivingTests : Play
 		Touch(cam, car.GasPad);
 		Frames(0.1f);
 		for (int i = 0; i < 4; i++) Assert.Equal(600, Wheel(car, i).motorTorque);
+		// Once the engine has revved up, a second finger on brake brakes all four wheels and drives none.
+		Frames(2.1f);
+		Touch(cam, car.GasPad, car.BreakPad);
+		Host.Step(0.05f);
+		for (int i = 0; i < 4; i++) Assert.Equal(500, Wheel(car, i).brakeTorque);
+		for (int i = 0; i < 4; i++) Assert.Equal(0, Wheel(car, i).motorTorque);
 		Release();
 		Assert.Equal(0, Wheel(car, 2).motorTorque);
 
@@ -94,6 +100,7 @@ public class DrivingTests : Play
 	[Fact]
 	public void NoInputIsReadWhilePausedOrOutOfTimeAndPauseHoldsTheCar()
 	{
+		PlayerPrefs.SetInt("fourwheeldrive", 1);
 		Drive(RuntimePlatform.WindowsEditor);
 		Press(cam, car.GasPad);
 		TimeController.isGamePaused = true;
@@ -109,7 +116,7 @@ public class DrivingTests : Play
 
 		car.Pause(true);
 		Frames(0.1f);
-		Assert.Equal(0, Wheel(car, 2).motorTorque);
+		for (int i = 0; i < 4; i++) Assert.Equal(0, Wheel(car, i).motorTorque);
 		for (int i = 0; i < 4; i++) Assert.Equal(900, Wheel(car, i).brakeTorque);
 	}
 

@@ -170,6 +170,83 @@ public class FightTests : Play
 		Assert.Equal(beaten, (int)c.GetType().GetField("n").GetValue(c));
 	}
 
+	[Theory]
+	[InlineData("Back")]
+	[InlineData("Back1")]
+	[InlineData("Back2")]
+	[InlineData("Back3")]
+	[InlineData("Back4")]
+	[InlineData("Back5")]
+	[InlineData("Back6")]
+	[InlineData("Left")]
+	[InlineData("Left1")]
+	[InlineData("Left2")]
+	[InlineData("Left3")]
+	[InlineData("Left4")]
+	[InlineData("Left5")]
+	[InlineData("Left6")]
+	[InlineData("Right")]
+	[InlineData("Right1")]
+	[InlineData("Right2")]
+	[InlineData("Right3")]
+	[InlineData("Right4")]
+	[InlineData("Right5")]
+	[InlineData("Right6")]
+	public void ASidePunchedFromAttacksAgainAfterEachPunch(string side)
+	{
+		GameObject gangster = Body("gangster", 0.5f);
+		GameObject police = Body("police", 0);
+		// Something within reach of each side's ray.
+		Box("left wall", -2);
+		Box("right wall", 2);
+		Box("back wall", 0, 0, -2);
+		GameObject[] lives = Icons(5);
+		Component c = Add(police, Game(side));
+		Set(c, "gangster", gangster);
+		Set(c, "police", police);
+		Set(c, "playerLife", lives);
+		Set(c, "lifeCount", 5);
+		Frames(6.5f);
+		Assert.Equal(3, Fight.Shown(lives));
+	}
+
+	[Theory]
+	[InlineData("CollisionDetect")]
+	[InlineData("CollisionDetection1")]
+	[InlineData("CollisionDetection22")]
+	[InlineData("Kill_2")]
+	[InlineData("Kill_3")]
+	[InlineData("Kill_4")]
+	[InlineData("Kill_5")]
+	[InlineData("Kill_6")]
+	[InlineData("Kill_7")]
+	[InlineData("Police1")]
+	[InlineData("Police2")]
+	[InlineData("Police3")]
+	[InlineData("Police4")]
+	[InlineData("Police5")]
+	[InlineData("Police6")]
+	[InlineData("Police7")]
+	[InlineData("Police8")]
+	[InlineData("Police9")]
+	[InlineData("Police10")]
+	[InlineData("Police11")]
+	[InlineData("Police12")]
+	[InlineData("Police13")]
+	public void ReachingTheDestinationPaysTheSuccessOnce(string fight)
+	{
+		GameDialogs dialogs = Dialogs(MainCamera().gameObject);
+		GameObject gangster = Body("gangster", 0);
+		Component c = Add(gangster, Game(fight));
+		Host.Step(0.05f);
+		ControllerColliderHit goal = new ControllerColliderHit(Box("destination", 0, 0, 5).collider);
+		gangster.SendMessage("OnControllerColliderHit", goal);
+		gangster.SendMessage("OnControllerColliderHit", goal);
+		Assert.True(dialogs.success.activeSelf);
+		Assert.Equal(100, PlayerPrefs.GetInt("myCash"));
+		Assert.Equal("100", ((TextMesh)c.GetType().GetField("tmCash").GetValue(c)).text);
+	}
+
 	static GameObject Body(string name, float z)
 	{
 		GameObject g = Box(name, 0, 0, z);

@@ -91,9 +91,12 @@ public class MenuTests : Play
 		Click(cam, select);
 		Assert.Null(Host.levelAsked);
 
-		for (int i = 0; i < 2; i++) Click(cam, pick.left);
+		Click(cam, pick.left);
 		Assert.True(pick.three.activeSelf && pick.bar3.activeSelf);
-		Assert.False(pick.four.activeSelf);
+		for (int i = 0; i < 2; i++) Click(cam, pick.left);
+		Assert.True(pick.four.activeSelf && pick.bar4.activeSelf);
+		Assert.False(pick.three.activeSelf || pick.bar3.activeSelf);
+		Assert.Equal(4, playerselectionscript.bus);
 		for (int i = 0; i < 3; i++) Click(cam, pick.right);
 		Assert.True(pick.yellow.activeSelf);
 
@@ -102,6 +105,12 @@ public class MenuTests : Play
 		Assert.False(pick.textLocked.activeSelf);
 		Click(cam, select);
 		Assert.Equal(3, Host.levelAsked);
+
+		// A later visit shows the saved cash.
+		playerselectionscript again = Add<playerselectionscript>(new GameObject("picker again"));
+		Host.Step(0.05f);
+		Assert.Equal("500 $", again.totalSCore.text);
+		Assert.Equal(500, PlayerPrefs.GetInt("myCash"));
 	}
 
 	[Fact]

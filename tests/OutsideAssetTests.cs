@@ -31,6 +31,24 @@ public class OutsideAssetTests : Play
 		Object.Destroy(spawned);
 		Host.Step(0.05f);
 		Assert.Null(GameObject.Find("enemy(Clone)"));
+
+		// Disabled, the monster lets touches be; enabled again, one touch still makes one enemy.
+		Host.Fingers();
+		Frames(0.1f);
+		monster.enabled = false;
+		GameObject other = Box("other", 2, 1);
+		Touch(cam, other);
+		Frames(0.1f);
+		Assert.True(other);
+		Host.Fingers();
+		Frames(0.1f);
+		monster.enabled = true;
+		Touch(cam, other);
+		Frames(0.1f);
+		Assert.False(other);
+		Object.Destroy(GameObject.Find("enemy(Clone)"));
+		Host.Step(0.05f);
+		Assert.Null(GameObject.Find("enemy(Clone)"));
 	}
 
 	[Fact]

@@ -192,7 +192,7 @@ public class FightTests : Play
 	[InlineData("Right4")]
 	[InlineData("Right5")]
 	[InlineData("Right6")]
-	public void ASidePunchedFromAttacksAgainAfterEachPunch(string side)
+	public void EachSideOfThePoliceAttacksAgainAfterAPunch(string side)
 	{
 		GameObject gangster = Body("gangster", 0.5f);
 		GameObject police = Body("police", 0);

@@ -40,9 +40,8 @@ public class CameraTests : Play
 		Assert.Same(outside, button.GetComponent<SpriteRenderer>().sprite);
 
 		// As a scene loads it: the inside camera set in the inspector and inactive from the start.
-		GameObject second = Hidden("second switch");
-		second.AddComponent<BoxCollider>();
-		second.transform.position = new Vector3(-6, 3, 0);
+		GameObject second = Box("second switch", -6, 3);
+		second.SetActive(false);
 		second.AddComponent<SpriteRenderer>();
 		second.AddComponent<AudioSource>();
 		Add<CameraSwitchScript>(second).InsideCamera = inside;

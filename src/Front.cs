@@ -11,12 +11,12 @@ public class Front : MonoBehaviour
 	
 	RaycastHit hit;
 	Ray ray;
-	public bool flag;
-	public bool flag2;
+	public bool a;
+	public bool c;
 	public AudioClip punchSound;
 	public AudioClip hitsound;
 	
-	public static bool flag4;
+	public static bool d;
 	public static bool b;
 	
 	public GameObject[] playerLife;
@@ -34,11 +34,11 @@ public class Front : MonoBehaviour
 	
 	void Start()
 	{
-		flag=true;
+		a=true;
 		
 		b=true;
-		flag2=true;
-		flag4=true;
+		c=true;
+		d=true;
 	}
 	void Update ()
 	{
@@ -46,9 +46,9 @@ public class Front : MonoBehaviour
 		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
-		// Walks only between 0.9 and 5 units and while no attack is pending; flag2 is cleared when
+		// Walks only between 0.9 and 5 units and while no attack is pending; c is cleared when
 		// an attack starts and set again when it ends.
-		if((distance>=0.9) && (distance<=5.0) && flag2 && b)
+		if((distance>=0.9) && (distance<=5.0) && c && b)
 		{
 			police.animation.CrossFade("walk");
 			police.transform.LookAt(gangster.transform);
@@ -56,7 +56,7 @@ public class Front : MonoBehaviour
 			// rate.
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && b)
+		else if(a && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -66,14 +66,14 @@ public class Front : MonoBehaviour
 		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 6)) 
 
 		{
-			// Clearing flag here keeps Update from starting a second kill coroutine while one is
+			// Clearing a here keeps Update from starting a second kill coroutine while one is
 			// still running.
-			if((distance<=0.9) && flag)
+			if((distance<=0.9) && a)
 			{
 				police.transform.LookAt(gangster.transform);
 				StartCoroutine("kill");
-				flag=false;
-				flag2=false;
+				a=false;
+				c=false;
 			}
 		}
 	}
@@ -136,10 +136,10 @@ public class Front : MonoBehaviour
 			police.animation.CrossFade("idle");
 		}
 		
-		// Walking resumes at once, but the next attack waits 2 more seconds because flag is set
+		// Walking resumes at once, but the next attack waits 2 more seconds because a is set
 		// only after that.
-		flag2=true;
+		c=true;
 		yield return new WaitForSeconds(2f);
-		flag=true;
+		a=true;
 	}
 }

@@ -10,12 +10,12 @@ public class Front2 : MonoBehaviour
 	
 	RaycastHit hit;
 	Ray ray;
-	public bool flag;
-	public bool flag2;
+	public bool a;
+	public bool c;
 	public AudioClip punchSound;
 	public AudioClip hitsound;
 	
-	public static bool flag4;
+	public static bool d;
 	public static bool b;
 	
 	public GameObject[] playerLife;
@@ -33,11 +33,11 @@ public class Front2 : MonoBehaviour
 	
 	void Start()
 	{
-		flag=true;
+		a=true;
 		
 		b=true;
-		flag2=true;
-		flag4=true;
+		c=true;
+		d=true;
 	}
 	void Update ()
 	{
@@ -46,13 +46,13 @@ public class Front2 : MonoBehaviour
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
 		// b is static, so one assignment affects every Front2 instance in the scene.
-		if((distance>=0.9) && (distance<=5.0) && flag2 && b)
+		if((distance>=0.9) && (distance<=5.0) && c && b)
 		{
 			police.animation.CrossFade("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && b)
+		else if(a && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -62,14 +62,14 @@ public class Front2 : MonoBehaviour
 		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 6)) 
 
 		{
-			if((distance<=0.9) && flag)
+			if((distance<=0.9) && a)
 			{
 				police.transform.LookAt(gangster.transform);
 				// The coroutine is started by name, so renaming kill stops attacks without a
 				// compile error.
 				StartCoroutine("kill");
-				flag=false;
-				flag2=false;
+				a=false;
+				c=false;
 			}
 		}
 	}
@@ -129,8 +129,8 @@ public class Front2 : MonoBehaviour
 		
 		// The 2 second wait below sets the cooldown between the end of one attack and the start of
 		// the next.
-		flag2=true;
+		c=true;
 		yield return new WaitForSeconds(2f);
-		flag=true;
+		a=true;
 	}
 }

@@ -11,11 +11,11 @@ public class Front3 : MonoBehaviour
 	
 	RaycastHit hit;
 	Ray ray;
-	public bool flag;
+	public bool a;
 	public AudioClip punchSound;
 	public AudioClip hitsound;
 	
-	public bool flag2;
+	public bool c;
 	public static bool b;
 	
 	
@@ -34,29 +34,29 @@ public class Front3 : MonoBehaviour
 	
 	void Start()
 	{
-		flag=true;
+		a=true;
 		
 		b=true;
-		flag2=true;
+		c=true;
 	}
 	void Update ()
 	{
 		
 		Debug.Log("value of b="+b);
-		Debug.Log("value of a="+flag);
-		Debug.Log("value of c="+flag2);
+		Debug.Log("value of a="+a);
+		Debug.Log("value of c="+c);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
 		// Play switches to walk at once, while the other states blend with CrossFade.
-		if((distance>=0.9) && (distance<=10.0) && flag2 && b)
+		if((distance>=0.9) && (distance<=10.0) && c && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && b)
+		else if(a && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -65,14 +65,14 @@ public class Front3 : MonoBehaviour
 		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 6)) 
 
 		{
-			if((distance<=0.9) && flag)
+			if((distance<=0.9) && a)
 			{
 				police.transform.LookAt(gangster.transform);
-				// flag and flag2 are cleared in the same frame, so walking stops while the attack
+				// a and c are cleared in the same frame, so walking stops while the attack
 				// runs.
 				StartCoroutine("kill");
-				flag=false;
-				flag2=false;
+				a=false;
+				c=false;
 			}
 		}
 	}
@@ -132,10 +132,10 @@ public class Front3 : MonoBehaviour
 			police.animation.CrossFade("idle");
 		}
 		
-		// flag is set again only after this 2 second wait, which limits attacks to one cycle at a
+		// a is set again only after this 2 second wait, which limits attacks to one cycle at a
 		// time.
-		flag2=true;
+		c=true;
 		yield return new WaitForSeconds(2f);
-		flag=true;
+		a=true;
 	}
 }

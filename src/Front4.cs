@@ -10,11 +10,11 @@ public class Front4 : MonoBehaviour
 	
 	RaycastHit hit;
 	Ray ray;
-	public bool flag;
+	public bool a;
 	public AudioClip punchSound;
 	public AudioClip hitsound;
 	
-	public bool flag2;
+	public bool c;
 	public static bool b;
 	
 	
@@ -33,30 +33,30 @@ public class Front4 : MonoBehaviour
 	
 	void Start()
 	{
-		flag=true;
+		a=true;
 		
 		b=true;
-		flag2=true;
+		c=true;
 	}
 	void Update ()
 	{
 		
 		Debug.Log("value of b="+b);
-		Debug.Log("value of a="+flag);
-		Debug.Log("value of c="+flag2);
+		Debug.Log("value of a="+a);
+		Debug.Log("value of c="+c);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
 		// Chase covers 0.9 to 10 units at 2 units per second; below 0.9 the police stop and may
 		// attack.
-		if((distance>=0.9) && (distance<=10.0) && flag2 && b)
+		if((distance>=0.9) && (distance<=10.0) && c && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 2* Time.deltaTime);
 		}
-		else if(flag && b)
+		else if(a && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -66,14 +66,14 @@ public class Front4 : MonoBehaviour
 		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 6)) 
 
 		{
-			if((distance<=0.9) && flag)
+			if((distance<=0.9) && a)
 			{
 				police.transform.LookAt(gangster.transform);
-				// Setting flag false right after the start means each approach launches at most
+				// Setting a false right after the start means each approach launches at most
 				// one kill coroutine.
 				StartCoroutine("kill");
-				flag=false;
-				flag2=false;
+				a=false;
+				c=false;
 			}
 		}
 	}
@@ -132,9 +132,9 @@ public class Front4 : MonoBehaviour
 			police.animation.CrossFade("idle");
 		}
 		
-		// flag2 returns before flag, so the police may walk again during the 2 second cooldown.
-		flag2=true;
+		// c returns before a, so the police may walk again during the 2 second cooldown.
+		c=true;
 		yield return new WaitForSeconds(2f);
-		flag=true;
+		a=true;
 	}
 }

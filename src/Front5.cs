@@ -11,9 +11,9 @@ public class Front5 : MonoBehaviour
 	
 	RaycastHit hit;
 	Ray ray;
-	public bool flag;
+	public bool a;
 	
-	public bool flag2;
+	public bool c;
 	public static bool b;
 	
 	
@@ -31,30 +31,30 @@ public class Front5 : MonoBehaviour
 	
 	void Start()
 	{
-		flag=true;
+		a=true;
 		
 		b=true;
-		flag2=true;
+		c=true;
 	}
 	void Update ()
 	{
 		
 		Debug.Log("value of b="+b);
-		Debug.Log("value of a="+flag);
-		Debug.Log("value of c="+flag2);
+		Debug.Log("value of a="+a);
+		Debug.Log("value of c="+c);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
 		// 4.5 is both the stop distance and the attack distance, so there is no gap between
 		// chasing and attacking.
-		if((distance>=4.5) && (distance<=20.0) && flag2 && b)
+		if((distance>=4.5) && (distance<=20.0) && c && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 5* Time.deltaTime);
 		}
-		else if(flag && b)
+		else if(a && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -64,12 +64,12 @@ public class Front5 : MonoBehaviour
 		{
 			// The ray length is 6 units, so with the 4.5 limit the ray must hit within 6 units for
 			// an attack to start.
-			if((distance<=4.5) && flag)
+			if((distance<=4.5) && a)
 			{
 				police.transform.LookAt(gangster.transform);
 				StartCoroutine("kill");
-				flag=false;
-				flag2=false;
+				a=false;
+				c=false;
 			}
 		}
 	}
@@ -123,8 +123,8 @@ public class Front5 : MonoBehaviour
 		}
 		
 		// The next attack can begin at least 2 seconds after this point.
-		flag2=true;
+		c=true;
 		yield return new WaitForSeconds(2f);
-		flag=true;
+		a=true;
 	}
 }

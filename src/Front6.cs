@@ -10,9 +10,9 @@ public class Front6 : MonoBehaviour
 	
 	RaycastHit hit;
 	Ray ray;
-	public bool flag;
+	public bool a;
 	
-	public bool flag2;
+	public bool c;
 	public static bool b;
 	
 	
@@ -30,30 +30,30 @@ public class Front6 : MonoBehaviour
 	
 	void Start()
 	{
-		flag=true;
+		a=true;
 		
 		b=true;
-		flag2=true;
+		c=true;
 	}
 	void Update ()
 	{
 		
 		Debug.Log("value of b="+b);
-		Debug.Log("value of a="+flag);
-		Debug.Log("value of c="+flag2);
+		Debug.Log("value of a="+a);
+		Debug.Log("value of c="+c);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
 		distance=Vector3.Distance(gangster.transform.position, police.transform.position);
 		Debug.Log("distance of police is="+distance);
 		// The speed here is 5, against 2 in Front to Front4, so these police close distance
 		// faster.
-		if((distance>=4.5) && (distance<=20.0) && flag2 && b)
+		if((distance>=4.5) && (distance<=20.0) && c && b)
 		{
 			police.animation.Play("walk");
 			police.transform.LookAt(gangster.transform);
 			police.transform.position = Vector3.MoveTowards(police.transform.position, gangster.transform.position, 5* Time.deltaTime);
 		}
-		else if(flag && b)
+		else if(a && b)
 			{
 			police.animation.CrossFade("idle");
 		}
@@ -61,14 +61,14 @@ public class Front6 : MonoBehaviour
 		if (Physics.Raycast (transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, out hit, 6)) 
 
 		{
-			if((distance<=4.5) && flag)
+			if((distance<=4.5) && a)
 			{
 				police.transform.LookAt(gangster.transform);
 				// The coroutine is started by name, so renaming kill breaks this call without a
 				// compile error.
 				StartCoroutine("kill");
-				flag=false;
-				flag2=false;
+				a=false;
+				c=false;
 			}
 		}
 	}
@@ -120,9 +120,9 @@ public class Front6 : MonoBehaviour
 			police.animation.CrossFade("idle");
 		}
 		
-		// Cooldown: flag stays false for 2 more seconds after this.
-		flag2=true;
+		// Cooldown: a stays false for 2 more seconds after this.
+		c=true;
 		yield return new WaitForSeconds(2f);
-		flag=true;
+		a=true;
 	}
 }

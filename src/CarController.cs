@@ -67,7 +67,7 @@ public class CarController : MonoBehaviour {
 	public float totalRotation=0;
 	bool reachedMaxRotation=false;
 	bool isMouseUp=false;
-	int platform;
+	RuntimePlatform platform;
 	RaycastHit hitt;
 	
 	public int i;
@@ -151,7 +151,7 @@ public class CarController : MonoBehaviour {
 		
 		apply_gas = false;
 		apply_brakes = false;
-		platform = (int)Application.platform;
+		platform = Application.platform;
 		
 		carscript = (CarController)transform.GetComponent("CarController");
 		
@@ -259,7 +259,7 @@ public class CarController : MonoBehaviour {
 				Touch utouch;
 
 				if (Input.touchCount == 0) {
-					if (platform == 11 || platform == 8) {
+					if (platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer) {
 						power = 0;
 						brake = 0;
 						apply_brakes = false;
@@ -269,7 +269,7 @@ public class CarController : MonoBehaviour {
 				touchDown=false;
 				int touchCount;
 				// Mouse input is used on these platforms and touches everywhere else.
-				if (platform == 0 || platform == 7) {
+				if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor) {
 					ray = hcamera.ScreenPointToRay (Input.mousePosition);
 					if (Physics.Raycast (ray, out hit)) {
 

@@ -125,7 +125,7 @@ public class Detection2 : MonoBehaviour
             parking33.SetActive(true);
             arrow2.SetActive(false);
             arrow3.SetActive(true);
-            ((Collider)col.collider).gameObject.SetActive(false);
+            col.collider.gameObject.SetActive(false);
             truckbackpart.SetActive(true);
             moveControl.SetActive(true);
 
@@ -142,7 +142,7 @@ public class Detection2 : MonoBehaviour
         {
             parking44.SetActive(true);
             arrow3.SetActive(false);
-            ((Collider)col.collider).gameObject.SetActive(false);
+            col.collider.gameObject.SetActive(false);
             transform.rigidbody.isKinematic = true;
             gamecontrol.SetActive(false);
 
@@ -154,7 +154,7 @@ public class Detection2 : MonoBehaviour
         }
         if (col.collider.name == "Parking5")
         {
-            ((Collider)col.collider).gameObject.SetActive(false);
+            col.collider.gameObject.SetActive(false);
             transform.rigidbody.isKinematic = true;
             gamecontrol.SetActive(false);
 
